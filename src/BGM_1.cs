@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class BGM_1 : MonoBehaviour {
+	void Start () {
+
+	}
+
+}
