@@ -70,6 +70,7 @@ public class Btn_Buy : MonoBehaviour {
 			// "1" is the name of the default sword's entry.
 			kho_do.GetComponent<Kho_do>().re_write_apply("1");
 			kho_do.GetComponent<Kho_do>().setActive_Button();
+			kho_do.GetComponent<Kho_do>().setup_sword();
             if(Application.loadedLevelName == "Game" || Application.loadedLevelName == "Game_yamada")
             {
                 apply_sword1.GetComponent<Default_Sword>().Start();

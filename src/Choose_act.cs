@@ -18,9 +18,9 @@ public class Choose_act : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		// Only Act_1 repeats eff_control every 3 s and starts the load bar at zero width.
+		// Only Act_1 repeats effAvt every 3 s and starts the load bar at zero width.
 		if(name == "Act_1"){
-			InvokeRepeating("eff_control",0,3);
+			InvokeRepeating("effAvt",0,3);
 			loadSlider.transform.localScale = new Vector3(0, 1.3f, 0);
 		}
 	}

@@ -42,7 +42,7 @@ public class manager_bonus : MonoBehaviour {
 
 	public GameObject bg_den;
 
-    void Start() {
+    public void Start() {
 		bg_den = GameObject.Find("bg_den");
         count = 0;
         count_die = 0;
