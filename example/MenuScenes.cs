@@ -10,6 +10,11 @@ public static partial class Scenes
 		Engine.scenes["select_nv"] = SelectHero;
 		Engine.scenes["GameStart"] = StageSelect;
 		Engine.scenes["GameStart_yamada"] = StageSelect;
+		Engine.scenes["Tutorial"] = Tutorial;
+		Engine.scenes["Game"] = Level;
+		Engine.scenes["Game_yamada"] = Level;
+		Engine.scenes["Ending_yosuke"] = Ending;
+		Engine.scenes["Ending_yamada"] = Ending;
 	}
 
 	// The music object that the first scene makes and keeps, when an earlier scene hasn't.

@@ -68,8 +68,8 @@ namespace UnityEngine
 			float from = clock, to = clock + deltaTime * speed;
 			clock = to;
 			foreach (var e in state.events) {
-				bool last = to >= state.length && e.time >= state.length;
-				if (e.time >= from && (e.time < to || last) && current == playing && !destroyed) {
+				bool due = e.time >= state.length ? from < state.length && to >= state.length : e.time >= from && e.time < to;
+				if (due && current == playing && !destroyed) {
 					if (!Engine.Send(gameObject, e.method, null)) Debug.Log("'" + name + "' AnimationEvent '" + e.method + "' has no receiver!");
 				}
 			}

@@ -253,9 +253,9 @@ namespace UnityEngine
 
 		static void Report(Exception e)
 		{
-			StackFrame at = new StackTrace(e, false).GetFrames()
+			StackFrame at = new StackTrace(e, true).GetFrames()
 				.FirstOrDefault(f => f.GetMethod()?.DeclaringType != null && f.GetMethod().DeclaringType.Assembly.GetName().Name == "Assembly-CSharp");
-			string where = at == null ? "" : " (at " + at.GetMethod().DeclaringType.Name + "." + at.GetMethod().Name + ")";
+			string where = at == null ? "" : " (at " + at.GetMethod().DeclaringType.Name + "." + at.GetMethod().Name + (at.GetFileLineNumber() > 0 ? ":" + at.GetFileLineNumber() : "") + ")";
 			Print(e.GetType().Name + ": " + e.Message + where);
 		}
 
