@@ -45,7 +45,7 @@ public static partial class Scenes
 		GameObject attack = Prefab(name);
 		attack.tag = tag;
 		attack.AddComponent<SpriteRenderer>().sprite = new Sprite("attack" + name);
-		attack.AddComponent<BoxCollider2D>().size = new Vector2(1, 3);
+		attack.AddComponent<BoxCollider2D>().size = new Vector2(1, 4);
 		Add<Rigidbody2D>(attack).isKinematic = true;
 		var controller = Add<Attack_Controller>(attack);
 		controller.dame = dame;
@@ -108,7 +108,7 @@ public static partial class Scenes
 		Add<Rigidbody2D>(skill).isKinematic = true;
 		Audio(skill);
 		var control = Add<Skill_Enemy_control>(skill);
-		control.dame = boss ? 8 : 3;
+		control.dame = boss ? 10 : 6;
 		control.speed = 1f;
 		control.attack = Clip("enemy_attack", 0.5f);
 		control.cc = sound;
@@ -211,7 +211,7 @@ public static partial class Scenes
 	{
 		GameObject hero = Sprite(yamada ? "yamada" : "Character", parrent);
 		hero.tag = "Character";
-		hero.AddComponent<BoxCollider2D>().size = new Vector2(1.5f, 3f);
+		hero.AddComponent<BoxCollider2D>().size = new Vector2(2f, 3f);
 		Add<Rigidbody2D>(hero).isKinematic = true;
 		Audio(hero);
 		HeroAnimator(hero, yamada);
@@ -287,7 +287,7 @@ public static partial class Scenes
 		for (int i = 0; i < best.score.Length; i++) best.score[i] = "";
 		var gameM = Add<Game_m>(memory);
 		GameObject gm = Obj("_gm");
-		Add<GoogleAdmob>(gm).adUnitId = "interstitial";
+		Add<GoogleAdmob>(gm).adUnitId = "fullscreen";
 
 		GameObject panelRoot = Obj("Panel");
 		GameObject panelMo = Sprite("panel_mo", panelRoot);
@@ -366,9 +366,7 @@ public static partial class Scenes
 			toggle.is_off = Hidden(Sprite("is_off", button));
 		}
 		GameObject menu = Obj("menu");
-		previousScene back = Back(menu);
-		back.panelResign = panelResign;
-		back.panelMo = panelMo1;
+		previousScene back = Back(menu, panelResign, panelMo1);
 		back.gm = game;
 		back.btnResume = panelOption.transform.FindChild("btn_resume").gameObject;
 

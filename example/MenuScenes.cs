@@ -42,13 +42,13 @@ public static partial class Scenes
 		return toggle;
 	}
 
-	// The back key's script and the quit and resign panels it holds.
-	static previousScene Back(GameObject menu)
+	// The back key's script with the quit panel, and the resign and cover panels unless the scene has them.
+	static previousScene Back(GameObject menu, GameObject panelResign = null, GameObject panelMo = null)
 	{
 		var back = Add<previousScene>(menu);
 		back.panelQuit = Sprite("panel_quit", menu);
-		back.panelResign = Sprite("panel_resign", menu);
-		back.panelMo = Sprite("panel_mo", menu);
+		back.panelResign = panelResign ?? Sprite("panel_resign", menu);
+		back.panelMo = panelMo ?? Sprite("panel_mo", menu);
 		return back;
 	}
 
@@ -105,7 +105,7 @@ public static partial class Scenes
 		GameObject menu = Obj("menu");
 		previousScene back = Back(menu);
 		GameObject gm = Obj("_gm");
-		Add<GoogleAdmob>(gm).adUnitId = "interstitial";
+		Add<GoogleAdmob>(gm).adUnitId = "fullscreen";
 		GameObject coin = Sprite("Coin", null, -6, 4.5f);
 		var coins = Add<Coin_controller>(coin);
 		coins.Num = Places(coin, 5);
