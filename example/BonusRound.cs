@@ -12,7 +12,10 @@ public static partial class Scenes
 		Sprite("muiten", bonus, 0, 2).transform.localScale = new Vector3(0, 0, 0);
 		string[] names = { "ninja", "samurai", "ronin", "archer", "monk" };
 		var enemies = new GameObject[names.Length];
-		for (int i = 0; i < names.Length; i++) enemies[i] = Enemy(names[i], 15, false, sound);
+		for (int i = 0; i < names.Length; i++) {
+			enemies[i] = Enemy(names[i], 15, false, sound);
+			enemies[i].transform.GetChild(0).GetComponent<Enemy_Controller>().start_attack = 4f;
+		}
 		foreach (string side in new[] { "GameManager_bonus", "GameManager_bonus_trai", "GameManager_bonus_tren", "GameManager_bonus_duoi" }) {
 			var manager = Add<manager_bonus>(Obj(side, bonus));
 			manager.enemy = enemies;

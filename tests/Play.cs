@@ -17,6 +17,8 @@ public static class Play
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "swordgame-tests", Guid.NewGuid().ToString("N"));
 		Scenes.Register();
 		UnityEngine.Random.InitState(1);
+		btn_MusicAndSound_ingame.count_music = btn_MusicAndSound_ingame.count_sound = 0;
+		btn_MusicAndSound_ingame.is_sound = btn_MusicAndSound_ingame.is_music = 1;
 		if (save != null) save();
 		Application.LoadLevel(scene);
 		Engine.Step();
