@@ -24,15 +24,9 @@ public static partial class Scenes
 			manager.Coin_Pos = coinPos;
 		}
 
-		GameObject hero = Sprite(yamada ? "yamada" : "Character", bonus);
-		hero.tag = "Character";
-		hero.AddComponent<BoxCollider2D>().size = new Vector2(1.5f, 3f);
-		Add<Rigidbody2D>(hero).isKinematic = true;
-		Audio(hero);
-		HeroAnimator(hero, yamada);
+		GameObject hero = Hero(bonus, yamada);
 		GameObject arrows = Obj("arrows", bonus, 0, -4);
 		string[] sides = { "phai", "trai", "tren", "duoi" };
-		Vector3[] ways = { Vector3.right, Vector3.left, Vector3.up, Vector3.down };
 		for (int i = 0; i < sides.Length; i++) {
 			GameObject arrow = Button(sides[i], arrows, -3 + 2 * i, 0);
 			Audio(arrow);

@@ -22,7 +22,7 @@ public class LevelTests
 	static void Fight(Func<bool> done, float seconds = 90)
 	{
 		for (float t = 0; t < seconds && !done(); t += 0.3f) {
-			Tappable("3");
+			TryTap("3");
 			Wait(0.25f);
 		}
 		Assert.True(done());
@@ -46,7 +46,7 @@ public class LevelTests
 		Engine.Tap(null);
 		Wait(0.5f);
 		for (int i = 0; i < 3; i++) { Tap("3"); Wait(0.5f); }
-		Assert.False(Tappable("3"));
+		Assert.False(TryTap("3"));
 		Wait(0.5f);
 		Tap("1");
 		Wait(2.5f);
@@ -211,7 +211,7 @@ public class LevelTests
 		Assert.True(Find("bonus").activeSelf);
 		Wait(6f);
 		for (int i = 0; i < 40 && !Find("btn_next1").activeSelf; i++) {
-			foreach (string side in new[] { "phai", "trai" }) Tappable(side);
+			foreach (string side in new[] { "phai", "trai" }) TryTap(side);
 			Wait(0.5f);
 		}
 		Assert.True(Find("btn_next1").activeSelf);
@@ -272,7 +272,7 @@ public class LevelTests
 		Assert.Equal("Ending_yosuke", Application.loadedLevelName);
 		Tap("box");
 		Assert.True(Find("Ending/1").activeSelf);
-		Assert.False(Tappable("box"));
+		Assert.False(TryTap("box"));
 		Wait(3.1f);
 		Tap("box");
 		Assert.True(Find("Ending/2").activeSelf);

@@ -86,7 +86,7 @@ public class MenuTests
 	public void YamadaStaysLockedUntilTheFirstLevelIsDone()
 	{
 		Start("select_nv");
-		Assert.False(Tappable("yamada"));
+		Assert.False(TryTap("yamada"));
 		Tap("khoa");
 		Assert.True(Find("khoa/Canvas").activeSelf);
 		Wait(4.6f);
@@ -106,7 +106,7 @@ public class MenuTests
 		Start("GameStart", () => { PlayerPrefs.SetInt("level", 7); PlayerPrefs.SetInt("tutorial", 1); });
 		Wait(0.2f);
 		Assert.True(Find("icon/Nightmare_act").activeSelf);
-		Assert.False(Tappable("Act_3"));
+		Assert.False(TryTap("Act_3"));
 		Assert.True(Find("Act_3/lock").activeSelf);
 		Tap("Act_2");
 		Assert.Equal(7, Choose_act.levelStart);

@@ -41,7 +41,7 @@ public static class Play
 
 	public static bool Shows(string path) { return Engine.Screen().Any(line => line.StartsWith(path + "  ") || line.Contains("/" + path + "  ")); }
 
-	public static bool Tappable(string path)
+	public static bool TryTap(string path)
 	{
 		GameObject go = Engine.Locate(path);
 		return go != null && Engine.Tap(go);

@@ -12,7 +12,7 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		public class Timer
+		internal class Timer
 		{
 			public MonoBehaviour owner;
 			public string method;
@@ -234,8 +234,8 @@ namespace UnityEngine
 			try {
 				object result = method.Invoke(b, method.GetParameters().Length == 0 ? null : new[] { arg });
 				if (result is IEnumerator routine) b.StartCoroutine(routine);
-			} catch (TargetInvocationException e) {
-				Report(e.InnerException);
+			} catch (Exception e) {
+				Report(e is TargetInvocationException ? e.InnerException : e);
 			}
 			return true;
 		}
@@ -362,7 +362,7 @@ namespace UnityEngine
 			Step();
 		}
 
-		public static string Path(GameObject go)
+		static string Path(GameObject go)
 		{
 			Transform p = go.transform.parentTransform;
 			return p == null ? go.name : Path(p.gameObject) + "/" + go.name;
