@@ -56,7 +56,7 @@ public static partial class Scenes
 		return attack;
 	}
 
-	static GameObject Effect(string name, float seconds = 0.5f)
+	static GameObject Effect(string name)
 	{
 		GameObject effect = Prefab(name);
 		effect.AddComponent<SpriteRenderer>().sprite = new Sprite(name);
@@ -314,12 +314,11 @@ public static partial class Scenes
 
 		GameObject manager = Obj("GameManager");
 		var game = Add<Game_Manager>(manager);
-		GameObject enemySound = sound;
 		string[] enemyNames = { "ninja", "samurai", "ronin", "archer", "monk", "ghost" };
 		game.enemy = new GameObject[enemyNames.Length];
-		for (int i = 0; i < enemyNames.Length; i++) game.enemy[i] = Enemy(enemyNames[i], 30, false, enemySound);
+		for (int i = 0; i < enemyNames.Length; i++) game.enemy[i] = Enemy(enemyNames[i], 30, false, sound);
 		game.boss = new GameObject[5];
-		for (int i = 0; i < 5; i++) game.boss[i] = Enemy("boss_" + (i + 1), 120, true, enemySound);
+		for (int i = 0; i < 5; i++) game.boss[i] = Enemy("boss_" + (i + 1), 120, true, sound);
 		game.BG = backgrounds;
 		game.total_enemy = 5;
 		game.Ins_Coin = Effect("coin_fly");
