@@ -46,18 +46,18 @@ public class iTween : MonoBehaviour
 	static void Launch(GameObject target, string kind, Hashtable args)
 	{
 		if (target == null) throw new NullReferenceException("iTween: the target is null");
-		var tween = new iTween { kind = kind, args = args, delay = Number(args, "delay"), time = Number(args, "time"), target = target };
-		if (tween.delay <= 0 && tween.time <= 0) {
+		float delay = Number(args, "delay"), time = Number(args, "time");
+		bool atOnce = delay <= 0 && time <= 0;
+		iTween tween = atOnce ? new iTween() : target.AddComponent<iTween>();
+		tween.kind = kind;
+		tween.args = args;
+		tween.delay = delay;
+		tween.time = time;
+		tween.target = target;
+		if (atOnce) {
 			tween.Begin();
 			tween.Apply(1);
-			return;
 		}
-		iTween added = target.AddComponent<iTween>();
-		added.kind = kind;
-		added.args = args;
-		added.delay = tween.delay;
-		added.time = tween.time;
-		added.target = target;
 	}
 
 	void Begin()
