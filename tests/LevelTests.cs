@@ -10,12 +10,12 @@ using static Play;
 public class LevelTests
 {
 	// Starts a level as the stage select would, at the given level.
-	static void StartLevel(string scene, int level)
+	static void StartLevel(string scene, int level, Action save = null)
 	{
 		Choose_act.levelStart = level;
 		Choose_act.levelStart_yamada = level;
 		Button_inGame.kt_bonus = false;
-		Start(scene, () => PlayerPrefs.SetInt("tutorial", 1));
+		Start(scene, () => { PlayerPrefs.SetInt("tutorial", 1); save?.Invoke(); });
 	}
 
 	// Presses button 3 again and again until the check holds.
@@ -146,32 +146,42 @@ public class LevelTests
 	[Fact]
 	public void YamadaClearsALevelWithHisOwnMovesAndSaves()
 	{
-		StartLevel("Game_yamada", 1);
+		StartLevel("Game_yamada", 3, () => File.WriteAllText(Path.Combine(Application.persistentDataPath, "sword_save.txt"), "6,1,6,"));
 		Wait(5f);
-		for (int i = 0; i < 3; i++) { Tap("3"); Wait(0.4f); }
+		for (int i = 0; i < 3; i++) { Tap("3"); Wait(1f); }
 		Wait(1f);
+		// A fresh enemy of the third level (33) in the front slot falls to one strike of 1 with
+		// sword 6: 15, plus the sword's cir 10 and Dame 25 that the attack adds as it starts.
+		Game_Manager game = Find("GameManager").GetComponent<Game_Manager>();
+		for (float t = 0; t < 6 && (game.ins[0] == null || game.ins[0].transform.position.x != 0); t += 0.1f) Wait(0.1f);
+		Enemy_Controller front = game.ins[0].transform.FindChild(game.ins[0].name).GetComponent<Enemy_Controller>();
+		Assert.Equal(33, front.HitPoint);
 		int shots = Find("objParrent").transform.Cast<Transform>().Count(t => t.name == "1(Clone)");
 		Tap("1");
 		Wait(0.3f);
 		Assert.Equal(shots, Find("objParrent").transform.Cast<Transform>().Count(t => t.name == "1(Clone)"));
 		Wait(1f);
 		Assert.Contains(Find("objParrent").transform.Cast<Transform>(), t => t.name == "1(Clone)");
+		Assert.True(front.HitPoint < 1);
 		Fight(Completed);
 		Assert.True(PlayerPrefs.GetInt("Coin_1") > 0);
 		Assert.Equal(0, PlayerPrefs.GetInt("Coin"));
-		Assert.Equal(2, PlayerPrefs.GetInt("level_yamada"));
+		Assert.Equal(4, PlayerPrefs.GetInt("level_yamada"));
 		NoErrors();
 	}
 
 	[Fact]
 	public void OptionPausesAndItsButtonsResumeShopResignAndReplay()
 	{
-		StartLevel("Game", 1);
+		StartLevel("GameStart", 1);
+		Tap("Act_1");
 		Wait(6f);
 		Tap("Option");
 		int enemies = Engine.Screen().Count(l => l.Contains("/hp  "));
+		float health = Health("Character");
 		Wait(6f);
 		Assert.Equal(enemies, Engine.Screen().Count(l => l.Contains("/hp  ")));
+		Assert.Equal(health, Health("Character"));
 		Assert.DoesNotContain(Find("objParrent").transform.Cast<Transform>(), t => t.name == "skill_enemy");
 		Tap("btn_weapons");
 		Wait(1f);

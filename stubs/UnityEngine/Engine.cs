@@ -1,6 +1,6 @@
 // Stand-in for the game engine's player loop, for the host and the tests: it keeps the scene's
-// objects and the clock, runs fixed frames (Start, Update, Invokes, coroutines, animators,
-// triggers, destroys, scene loads), passes taps and keys to the scripts and lists the screen.
+// objects and the clock, runs fixed frames (Start, triggers, Update, Invokes, coroutines, animators,
+// destroys, scene loads), passes taps and keys to the scripts and lists the screen.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -86,13 +86,8 @@ namespace UnityEngine
 		{
 			time += deltaTime;
 			frame++;
-			List<Behaviour> live = Behaviours();
-			foreach (Behaviour b in live) {
-				if (!b.started && b is MonoBehaviour m && Runs(b)) {
-					b.started = true;
-					Call(m, "Start", null);
-				}
-			}
+			List<Behaviour> live = Starts();
+			Triggers();
 			foreach (Behaviour b in live) {
 				if (b.started && b is MonoBehaviour m && Runs(b)) Call(m, "Update", null);
 			}
@@ -110,7 +105,6 @@ namespace UnityEngine
 			foreach (Behaviour b in Behaviours()) {
 				if (b is Animator a && Runs(a)) a.Tick(deltaTime);
 			}
-			Triggers();
 			foreach (GameObject go in SceneObjects()) {
 				SpriteRenderer r = go.GetComponent<SpriteRenderer>();
 				if (r == null) continue;
@@ -139,6 +133,19 @@ namespace UnityEngine
 			}
 			Load();
 			keysDown.Clear();
+		}
+
+		// Runs the Start of each script that is due one, as the engine does at the top of a frame.
+		static List<Behaviour> Starts()
+		{
+			List<Behaviour> live = Behaviours();
+			foreach (Behaviour b in live) {
+				if (!b.started && b is MonoBehaviour m && Runs(b)) {
+					b.started = true;
+					Call(m, "Start", null);
+				}
+			}
+			return live;
 		}
 
 		static void Load()
@@ -336,6 +343,7 @@ namespace UnityEngine
 		public static bool Hold(GameObject go)
 		{
 			mouseHeld = true;
+			Starts();
 			bool hit = go != null && Tappable(go);
 			if (hit) Send(go, "OnMouseDown", null);
 			Step();
@@ -345,6 +353,7 @@ namespace UnityEngine
 		public static void Release(GameObject go)
 		{
 			mouseHeld = false;
+			Starts();
 			if (go != null && !go.destroyed && go.activeInHierarchy) Send(go, "OnMouseUp", null);
 			Step();
 		}
