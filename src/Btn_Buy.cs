@@ -81,7 +81,6 @@ public class Btn_Buy : MonoBehaviour {
 		else if(name == "btn_yes")
         {
 			kho_do.GetComponent<Kho_do>().re_write_new_sword(name_sword_click);
-			kho_do.GetComponent<Kho_do>().setActive_Button();
 
 			iTween.FadeTo(panel_question,0,0.5f);
 			iTween.ScaleTo(panel_question,iTween.Hash("scale", new Vector3(0,0,0), "time", 0f,"delay",0.5f));
@@ -98,6 +97,7 @@ public class Btn_Buy : MonoBehaviour {
 				PlayerPrefs.SetInt("Coin_1", PlayerPrefs.GetInt("Coin_1") - kho_do.transform.FindChild(name_sword_click).gameObject.GetComponent<Btn_Buy_Properties>().value);
 				coin1.GetComponent<Coin_controller>().Start();
 			}
+			kho_do.GetComponent<Kho_do>().setActive_Button();
 		}
 		else if(name == "btn_no")
         {

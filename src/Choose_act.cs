@@ -82,12 +82,12 @@ public class Choose_act : MonoBehaviour {
 			for(int i = 0; i < effArray.Length;i++){
 				effArray[i].SetActive(false);
 			}
-			effArray[setValue - 1].SetActive(false);
+			if(setValue <= effArray.Length) effArray[setValue - 1].SetActive(false);
 		}else if(Application.loadedLevelName == "GameStart_yamada"){
 			for(int i = 0; i < effArray.Length;i++){
 				effArray[i].SetActive(false);
 			}
-			effArray[setValue_yamada - 1].SetActive(false);
+			if(setValue_yamada <= effArray.Length) effArray[setValue_yamada - 1].SetActive(false);
 		}
 		
 

@@ -116,6 +116,7 @@ public class MenuTests
 		Assert.True(Find("loading1/slider").transform.localScale.x > 0);
 		Wait(1f);
 		Assert.Equal("Game", Application.loadedLevelName);
+		NoErrors();
 
 		Start("GameStart");
 		Tap("Act_1");
@@ -126,6 +127,7 @@ public class MenuTests
 		Tap("Act_1");
 		Wait(1.5f);
 		Assert.Equal("Game_yamada", Application.loadedLevelName);
+		NoErrors();
 	}
 
 	[Theory]
@@ -143,6 +145,7 @@ public class MenuTests
 		Assert.Equal(level <= 10, Find("hell_act/bongMo").activeSelf);
 		Assert.True(Find("Act_" + acts).GetComponent<Collider2D>().enabled);
 		Assert.Equal(acts < 5, Find("Act_5/lock").activeSelf);
+		NoErrors();
 	}
 
 	static void OpenShop()
@@ -156,7 +159,7 @@ public class MenuTests
 	[Fact]
 	public void BuyingASwordTakesItsPriceAndEquippingItChoosesIt()
 	{
-		Start("GameStart", () => PlayerPrefs.SetInt("Coin", 500));
+		Start("GameStart", () => PlayerPrefs.SetInt("Coin", 350));
 		string save = Path.Combine(Application.persistentDataPath, "sword_save.txt");
 		Assert.Equal("1,1,", File.ReadAllText(save));
 		OpenShop();
@@ -167,15 +170,18 @@ public class MenuTests
 		Assert.True(Shows("panel_question"));
 		Tap("btn_no");
 		Wait(0.6f);
-		Assert.Equal(500, PlayerPrefs.GetInt("Coin"));
+		Assert.Equal(350, PlayerPrefs.GetInt("Coin"));
 		Tap("kho_do/2/Buy");
 		Wait(0.6f);
 		Tap("btn_yes");
-		Assert.Equal(400, PlayerPrefs.GetInt("Coin"));
-		Assert.Equal(new[] { "4", "0", "0" }, new[] { "Coin/Coin_0", "Coin/Coin_1", "Coin/Coin_2" }.Select(p => Find(p).GetComponent<SpriteRenderer>().sprite.name));
+		Assert.Equal(250, PlayerPrefs.GetInt("Coin"));
+		Assert.Equal(new[] { "2", "5", "0" }, new[] { "Coin/Coin_0", "Coin/Coin_1", "Coin/Coin_2" }.Select(p => Find(p).GetComponent<SpriteRenderer>().sprite.name));
 		Assert.Equal("1,1,2,", File.ReadAllText(save));
 		Wait(0.6f);
 		Assert.True(Shows("kho_do/2/btn_equip"));
+		Tap("Btn_Right");
+		Assert.False(TryTap("kho_do/3/Buy"));
+		Tap("Btn_Left");
 		Tap("kho_do/2/btn_equip");
 		Assert.Equal("2", PlayerPrefs.GetString("Sword_chose"));
 		Assert.Equal(5, PlayerPrefs.GetInt("Dame"));
