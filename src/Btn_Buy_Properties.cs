@@ -36,9 +36,9 @@ public class Btn_Buy_Properties : MonoBehaviour {
 		BtnApply.SetActive(false);
         if(Application.loadedLevelName == "Game"  || Application.loadedLevelName == "GameStart")
         {
-            // Strictly less: with a price of 200 and 200 coins, Buy stays disabled and btnMo is
+            // With a price of 200, 200 coins are enough; with fewer, Buy is disabled and btnMo is
             // shown.
-            if(value < PlayerPrefs.GetInt("Coin"))
+            if(value <= PlayerPrefs.GetInt("Coin"))
             {
                 BtnBuy.GetComponent<BoxCollider2D>().enabled = true;
                 btnMo.SetActive(false);
@@ -51,7 +51,7 @@ public class Btn_Buy_Properties : MonoBehaviour {
         }
         else if(Application.loadedLevelName == "Game_yamada" || Application.loadedLevelName == "GameStart_yamada")
         {
-            if(value < PlayerPrefs.GetInt("Coin_1")){
+            if(value <= PlayerPrefs.GetInt("Coin_1")){
                 BtnBuy.GetComponent<BoxCollider2D>().enabled = true;
                 btnMo.SetActive(false);
             }

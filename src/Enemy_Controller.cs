@@ -427,13 +427,19 @@ public class Enemy_Controller : MonoBehaviour {
     public void game_pause_enemys()
     {
         CancelInvoke("Attack");
-        GetComponent<Animator>().Play("Dung");
+        // A dying enemy keeps its Die animation, so die() still runs.
+        if (HitPoint >= 1) {
+            GetComponent<Animator>().Play("Dung");
+        }
     }
     //function khi game resume
     public void game_resume_enemys()
     {
-        // Restarts with the full start_attack delay, not the interval remaining at pause.
-        InvokeRepeating("Attack", start_attack, Speed_Attack);
+        // Restarts with the full start_attack delay, not the interval remaining at pause. A dead
+        // enemy stays without attacks.
+        if (HitPoint >= 1) {
+            InvokeRepeating("Attack", start_attack, Speed_Attack);
+        }
     }
 
 	void slider_hitpoint_boss(){

@@ -49,7 +49,7 @@ public class Game_Button : MonoBehaviour
 						total=4;
 					}
 					// Button 3 disables its own collider once per press. changeBoxXXXX runs after
-					// the saved Speed plus 0.1 seconds to turn colliders back on.
+					// the saved Speed plus 0.1 seconds to turn back on the colliders the gauge covers.
 					if (!enableBox) {
 						transform.GetComponent<Collider2D> ().enabled = false;
 						enableBox = true;
@@ -135,7 +135,7 @@ public class Game_Button : MonoBehaviour
 	void OnMouseUp ()
 	{ 
 		if (Application.loadedLevelName == "Game") {
-			// On this stage the gauge never drops below 0.
+			// The gauge never drops below 0.
 			total-=value;
 			if (total <=0) {
 			total=0;
@@ -180,6 +180,9 @@ public class Game_Button : MonoBehaviour
 		}
 		else if (Application.loadedLevelName == "Game_yamada") {
 			total-=value;
+			if (total <=0) {
+			total=0;
+			}
 			for (int i =0; i < btn.Length; i ++) {
 				if (btn[i].GetComponent<Game_Button>().value <= total) {
 					if (btn[i] != gameObject){
@@ -218,10 +221,10 @@ public class Game_Button : MonoBehaviour
 	}
 	void changeBoxXXXX(){
 		for (int  i =0; i < btn.Length; i ++) {
-			if (enableBox) {
+			if (enableBox && btn[i].GetComponent<Game_Button>().value <= total) {
 				btn [i].GetComponent<BoxCollider2D> ().enabled = true;
-				enableBox = false;
 			}
 		}
+		enableBox = false;
 	}
 }

@@ -54,10 +54,10 @@ public class Game_Manager : MonoBehaviour
 		array [1] = new UnityEngine.Vector3 (2.5f, -1.8f, 0.0f);
 		array [2] = new UnityEngine.Vector3 (5.0f, -1.8f, 0.0f);
 		// a is the background Example2 hides. It is taken from stt_boss before this call reassigns
-		// it, and -1 wraps to 3.
+		// it, and -1 wraps to 4.
 		a = stt_boss -1;
 		if (a < 0) {
-			a =3;
+			a =4;
 		}
 
 		// Example2 yields for one frame before reading stt_boss, so it sees the value set further
@@ -242,23 +242,25 @@ public class Game_Manager : MonoBehaviour
 	/// </summary>
 	IEnumerator Example()
 	{
+		GameObject coin = coin_;
+		int value = coin_value;
 		yield return new WaitForSeconds (0.5f);
-		StartCoroutine(Example1());
-		iTween.MoveTo (coin_, Coin_Pos.transform.position, 1);
-		iTween.ScaleTo (coin_, new Vector3 (0.5f, 0.5f, 0.5f), 1);
-		Destroy (coin_, 1f);
+		StartCoroutine(Example1(value));
+		iTween.MoveTo (coin, Coin_Pos.transform.position, 1);
+		iTween.ScaleTo (coin, new Vector3 (0.5f, 0.5f, 0.5f), 1);
+		Destroy (coin, 1f);
 	}
-	IEnumerator Example1()
+	IEnumerator Example1(int value)
 	{
 		yield return new WaitForSeconds (0.5f);
 		if (Application.loadedLevelName == "Game") {
 			// Each stage keeps its own coin total: "Coin" here and "Coin_1" for Game_yamada.
 			// Calling Start refreshes the display.
-			PlayerPrefs.SetInt ("Coin", PlayerPrefs.GetInt ("Coin") + coin_value);
+			PlayerPrefs.SetInt ("Coin", PlayerPrefs.GetInt ("Coin") + value);
 			Coin_Pos.transform.parent.gameObject.GetComponent<Coin_controller> ().Start ();
 		}
 		else if (Application.loadedLevelName == "Game_yamada") {
-			PlayerPrefs.SetInt ("Coin_1", PlayerPrefs.GetInt ("Coin_1") + coin_value);
+			PlayerPrefs.SetInt ("Coin_1", PlayerPrefs.GetInt ("Coin_1") + value);
 			Coin_Pos.transform.parent.gameObject.GetComponent<Coin_controller> ().Start ();
 		}
 	}

@@ -55,8 +55,7 @@ public class Panel_game_show : MonoBehaviour {
 		// Delayed so the jingle starts once the background music is mostly faded.
 		Invoke("playMusic",2f);
 		Invoke ("setTrangThai",4f);
-		// exampleInt is already 100 by now, so with trangThai true the volume is set straight back
-		// to full.
+		// With trangThai true, this tween raises the volume from silence back to full.
 		Invoke("value",5.5f);
 	}
 	
@@ -112,7 +111,7 @@ public class Panel_game_show : MonoBehaviour {
 	/// <summary>
 	/// Picks one rank badge (children named s, a, b, c, d) from total seconds and count_phandon.
 	/// Bands: over 120s gives S above 5 else A, 90-120 A above 4 else B, 60-90 B above 3 else C,
-	/// 30-60 C above 2 else D, under 30 always D.
+	/// 30-60 C above 2 else D, 30 and under always D.
 	/// </summary>
 	void set_rank()
 	{
@@ -353,7 +352,7 @@ public class Panel_game_show : MonoBehaviour {
 				}
 			}
 		}
-		if(30 > Time_game.count_time_total)
+		if(30 >= Time_game.count_time_total)
 		{
 			foreach (Transform child in rank_parrent)
 			{
@@ -379,9 +378,8 @@ public class Panel_game_show : MonoBehaviour {
 	}
 	void value()
 	{
-		// Tweens from wherever exampleInt last ended up to 100; the callback turns that into
-		// volume.
-		iTween.ValueTo(gameObject, iTween.Hash( "from", exampleInt, "to", 100,"time",3f,
+		// Tweens from 0 to 100; the callback turns that into volume.
+		iTween.ValueTo(gameObject, iTween.Hash( "from", 0, "to", 100,"time",3f,
 		                                       "onupdatetarget",gameObject,
 		                                       "onupdate","tweenOnUpdateCallBack",
 		                                       "easetype",iTween.EaseType.easeOutQuad));

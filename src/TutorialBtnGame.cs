@@ -66,8 +66,8 @@ public class TutorialBtnGame : MonoBehaviour {
 			iTween.FadeTo(toSlow,0f,0);
 			iTween.FadeTo(titleHoiMau,0f,0);
 		}
-		// The counter shows progress toward 4 hits.
-		countHit.GetComponent<Tutorial_countHit>().setCount(0,4);
+		// The counter shows progress toward the first stage's 3 hits.
+		countHit.GetComponent<Tutorial_countHit>().setCount(0,3);
 	}
 	
 	// Update is called once per frame
@@ -125,7 +125,7 @@ public class TutorialBtnGame : MonoBehaviour {
 				// entries here and 4 for the d4 stage.
 				d3++;
 				count_ani[d3-1].SetActive(true);
-				countHit.GetComponent<Tutorial_countHit>().setCount(d3,4);
+				countHit.GetComponent<Tutorial_countHit>().setCount(d3,3);
 				countHit.GetComponent<Tutorial_countHit>().playAni();
 				// The handover to button "1" waits for the 0.5 s hit3 fade to finish.
 				if(d3 == 3){

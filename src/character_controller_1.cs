@@ -265,7 +265,7 @@ public class character_controller_1 : MonoBehaviour {
 	}
 
 	public void audio_dongbang(){
-		// aus is only set by other methods, so this uses whichever AudioSource was fetched last.
+		aus = GetComponent<AudioSource> ();
 		aus.clip=audio_bang;
 		aus.Play();
 	}

@@ -221,8 +221,7 @@ public class manager_bonus : MonoBehaviour {
 			for (int i = 0; i < 2; i++) {
 				if (ins [i] != null) {
 					if (ins [i].transform.FindChild (ins [i].name) != null && ins[i].transform.FindChild(ins[i].name).gameObject.GetComponent<Enemy_Controller>() != null && ins [i].transform.FindChild (ins [i].name).gameObject.GetComponent<Enemy_Controller> ().check_die) {
-						// Example and Example1 read coin_ and coin_value later, so these fields
-						// hold only the latest death.
+						// Example takes coin_ and coin_value as it starts, so each death keeps its own.
 						coin_ = (GameObject)(Instantiate (Ins_Coin, ins [i].transform.position, Quaternion.identity));
 						coin_value = ins [i].transform.FindChild (ins [i].name).gameObject.GetComponent<Enemy_Controller> ().Coin;
 						Destroy (ins [i].gameObject);
@@ -273,20 +272,22 @@ public class manager_bonus : MonoBehaviour {
     /// is destroyed at 1.5 s.
     /// </summary>
     IEnumerator Example() {
+        GameObject coin = coin_;
+        int value = coin_value;
         yield return new WaitForSeconds(0.5f);
-        StartCoroutine(Example1());
-        iTween.MoveTo(coin_, Coin_Pos.transform.position, 1f);
-        iTween.ScaleTo(coin_, new Vector3(0.5f, 0.5f, 0.5f), 1f);
-        Destroy(coin_, 1f);
+        StartCoroutine(Example1(value));
+        iTween.MoveTo(coin, Coin_Pos.transform.position, 1f);
+        iTween.ScaleTo(coin, new Vector3(0.5f, 0.5f, 0.5f), 1f);
+        Destroy(coin, 1f);
     }
-    IEnumerator Example1() {
+    IEnumerator Example1(int value) {
         yield return new WaitForSeconds(0.5f);
         // Each scene keeps its own saved total, and other scenes add nothing. GetInt returns 0 for
         // a missing key.
         if (Application.loadedLevelName == "Game") {
-            PlayerPrefs.SetInt("Coin", PlayerPrefs.GetInt("Coin") + coin_value);
+            PlayerPrefs.SetInt("Coin", PlayerPrefs.GetInt("Coin") + value);
         } else if (Application.loadedLevelName == "Game_yamada") {
-            PlayerPrefs.SetInt("Coin_1", PlayerPrefs.GetInt("Coin_1") + coin_value);
+            PlayerPrefs.SetInt("Coin_1", PlayerPrefs.GetInt("Coin_1") + value);
         }
         // Calling Start again makes the counter reread the saved total.
         Coin_Pos.transform.parent.gameObject.GetComponent<Coin_controller>().Start();

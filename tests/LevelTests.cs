@@ -209,6 +209,17 @@ public class LevelTests
 		Wait(1f);
 		Tap("btn_replay");
 		Assert.Equal(2, Engine.log.Count(line => line == "[scene Game]"));
+		// An enemy struck down just before the pause still dies once the game resumes.
+		Wait(6f);
+		Game_Manager game = Find("GameManager").GetComponent<Game_Manager>();
+		Enemy_Controller front = game.ins[0].transform.FindChild(game.ins[0].name).GetComponent<Enemy_Controller>();
+		for (float t = 0; t < 10 && front.HitPoint >= 1; t += 0.3f) { TryTap("3"); Wait(0.25f); }
+		Tap("Option");
+		Wait(1f);
+		Tap("btn_resume");
+		Wait(3f);
+		Assert.True(front == null);
+		Assert.Equal(1, Game_Manager.count_die);
 	}
 
 	[Fact]

@@ -196,7 +196,7 @@ public class MenuTests
 	[Fact]
 	public void ASwordDearerThanTheCoinsCannotBeBought()
 	{
-		Start("GameStart_yamada", () => { PlayerPrefs.SetInt("Coin", 5000); PlayerPrefs.SetInt("Coin_1", 100); });
+		Start("GameStart_yamada", () => { PlayerPrefs.SetInt("Coin", 5000); PlayerPrefs.SetInt("Coin_1", 99); });
 		Btn_Buy_Properties sword = Find("kho_do/2").GetComponent<Btn_Buy_Properties>();
 		Assert.False(sword.BtnBuy.GetComponent<Collider2D>().enabled);
 		Assert.True(sword.btnMo.activeSelf);

@@ -34,6 +34,10 @@ public class RuleTests
 		Wait(1.1f);
 		Assert.NotNull(Engine.Locate(boss));
 		Assert.Equal(level % 5 == 0, Game_Manager.levelChuyen);
+		// The next wave, as btn_next1 starts it, shows only its own background.
+		Find("GameManager").GetComponent<Game_Manager>().Start();
+		Wait(0.1f);
+		Assert.Single(Find("backgroud").transform.Cast<Transform>(), t => t.gameObject.activeSelf);
 	}
 
 	[Fact]
@@ -113,6 +117,20 @@ public class RuleTests
 		Assert.True(Find("gauge/light3").activeSelf);
 		Tap("4");
 		Assert.False(Find("gauge/light3").activeSelf);
+	}
+
+	[Fact]
+	public void YamadasGaugeStopsAtZeroWhenTheDoorOpensEveryButton()
+	{
+		StartLevel("Game_yamada", 1);
+		Find("bg_effect1").SetActive(true);
+		Wait(0.1f);
+		Find("bg_effect1").GetComponent<Bg_eff_control>().c_ani();
+		Wait(3.1f);
+		Tap("1");
+		Wait(1.5f);
+		Tap("3");
+		Assert.True(Find("gauge/light0").activeSelf);
 	}
 
 	[Theory]
