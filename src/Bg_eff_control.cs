@@ -25,7 +25,7 @@ public class Bg_eff_control : MonoBehaviour {
 		iTween.MoveTo(character.transform.parent.gameObject,iTween.Hash("position", new Vector3(11, 0.77f, 0), "time", 1.8f,"easetype", iTween.EaseType.linear));
 
 		GetComponent<Animator>().enabled = false;
-		StartCoroutine(Example());
+		StartCoroutine(close_door());
 
 
 		GetComponent<BoxCollider2D>().enabled = true;
@@ -48,7 +48,7 @@ public class Bg_eff_control : MonoBehaviour {
 		}else if(this.name == "bg_effect1"){
 			character.gameObject.GetComponent<Animator>().Play("run");
 		}
-		StartCoroutine(Example1());
+		StartCoroutine(enable_buttons());
 
 		foreach (Transform item in btn){
 			iTween.FadeTo(item.gameObject, iTween.Hash("alpha", 1f, "time", 1f, "delay", 2f));
@@ -56,7 +56,7 @@ public class Bg_eff_control : MonoBehaviour {
 
 	}
 	
-	IEnumerator Example()
+	IEnumerator close_door()
 	{
 		yield return new WaitForSeconds(2f);
 		GetComponent<Animator>().enabled = true;
@@ -66,7 +66,7 @@ public class Bg_eff_control : MonoBehaviour {
 
 
 
-	IEnumerator Example1()
+	IEnumerator enable_buttons()
 	{
 		yield return new WaitForSeconds(3);
 		foreach (Transform i in btn){

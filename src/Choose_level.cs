@@ -97,7 +97,7 @@ public class Choose_level : MonoBehaviour {
 		}
 
 		// Delayed so every tier button has finished Start before one of them is auto-selected.
-		Invoke("ccc",0.1f);
+		Invoke("choose_saved_tier",0.1f);
 	}
 
 	void OnMouseDown(){
@@ -160,7 +160,7 @@ public class Choose_level : MonoBehaviour {
 	/// <summary>
 	/// Selects the tier that holds the saved level: 1..5 normal, 6..10 Nightmare, above 10 hell.
 	/// </summary>
-	void ccc(){
+	void choose_saved_tier(){
 		if(Application.loadedLevelName == "GameStart"){
 			if (PlayerPrefs.GetInt ("level") <= 5 && this.name == "normal_act"){
 				OnMouseDown();

@@ -464,8 +464,9 @@ public class Enemy_Controller : MonoBehaviour {
                 Transform hold_2 = GameObject.Find("Button_game").transform.FindChild("5").transform.FindChild("5");
                 hold_2.gameObject.SetActive(false);
 
-                // The hold hint on button "5" shows for 1 s, then ff restores the normal button.
-                Invoke("ff",1);
+                // The hold hint on button "5" shows for 1 s, then hideHoldHint restores the normal
+                // button.
+                Invoke("hideHoldHint",1);
 
             }
 
@@ -530,11 +531,11 @@ public class Enemy_Controller : MonoBehaviour {
         }
     }
     public void checkCompleted(){
-         // f runs after 0.2 s. Title "7" is shown fully, then fades out over 0.5 s after a 2 s
-         // wait.
-         Invoke("f",0.2f);
+         // showTitle7 runs after 0.2 s. Title "7" is shown fully, then fades out over 0.5 s after a
+         // 2 s wait.
+         Invoke("showTitle7",0.2f);
     }
-    void f(){
+    void showTitle7(){
       if(Application.loadedLevelName == "Tutorial"){
             if(TutorialBtnGame.checkDenfen1 == true){
               if(TutorialBtnGame.tutoCompleted == false){
@@ -549,7 +550,7 @@ public class Enemy_Controller : MonoBehaviour {
         }
    }
 
-   void ff(){
+   void hideHoldHint(){
         Transform arrow_par = GameObject.Find("Button_game").transform.FindChild("5").transform.FindChild("arrow_par");
         arrow_par.gameObject.SetActive(false);
 

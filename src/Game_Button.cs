@@ -48,12 +48,12 @@ public class Game_Button : MonoBehaviour
 					if (total >=4) {
 						total=4;
 					}
-					// Button 3 disables its own collider once per press. changeBoxXXXX runs after
+					// Button 3 disables its own collider once per press. changeBox runs after
 					// the saved Speed plus 0.1 seconds to turn back on the colliders the gauge covers.
 					if (!enableBox) {
 						transform.GetComponent<Collider2D> ().enabled = false;
 						enableBox = true;
-						Invoke ("changeBoxXXXX", PlayerPrefs.GetFloat ("Speed") + 0.1f);
+						Invoke ("changeBox", PlayerPrefs.GetFloat ("Speed") + 0.1f);
 					}
 				}
 			}
@@ -94,7 +94,7 @@ public class Game_Button : MonoBehaviour
 					if (!enableBox) {
 						transform.GetComponent<Collider2D> ().enabled = false;
 						enableBox = true;
-						Invoke ("changeBoxXXXX", PlayerPrefs.GetFloat ("Speed") + 0.3f);
+						Invoke ("changeBox", PlayerPrefs.GetFloat ("Speed") + 0.3f);
 					}
 				}
 			}
@@ -219,7 +219,7 @@ public class Game_Button : MonoBehaviour
 	void Enable_btn(){
 		child_3.GetComponent<BoxCollider2D>().enabled =false;
 	}
-	void changeBoxXXXX(){
+	void changeBox(){
 		for (int  i =0; i < btn.Length; i ++) {
 			if (enableBox && btn[i].GetComponent<Game_Button>().value <= total) {
 				btn [i].GetComponent<BoxCollider2D> ().enabled = true;

@@ -53,16 +53,16 @@ public class Game_Manager : MonoBehaviour
 		array [0] = new UnityEngine.Vector3 (0.0f, -1.8f, 0.0f);
 		array [1] = new UnityEngine.Vector3 (2.5f, -1.8f, 0.0f);
 		array [2] = new UnityEngine.Vector3 (5.0f, -1.8f, 0.0f);
-		// a is the background Example2 hides. It is taken from stt_boss before this call reassigns
-		// it, and -1 wraps to 4.
+		// a is the background show_background hides. It is taken from stt_boss before this call
+		// reassigns it, and -1 wraps to 4.
 		a = stt_boss -1;
 		if (a < 0) {
 			a =4;
 		}
 
-		// Example2 yields for one frame before reading stt_boss, so it sees the value set further
-		// down in this method.
-		StartCoroutine(Example2());
+		// show_background yields for one frame before reading stt_boss, so it sees the value set
+		// further down in this method.
+		StartCoroutine(show_background());
 
 		count_c ++;
 		// count_c is 1 only on the first call in this scene. Later calls advance the level and
@@ -176,7 +176,7 @@ public class Game_Manager : MonoBehaviour
 							if (ins [i] != null) {
 								iTween.MoveTo (ins [i], array [i], 1.0f);
 							}
-							StartCoroutine(Example());
+							StartCoroutine(fly_coin());
 						} 
 					}
 
@@ -240,17 +240,17 @@ public class Game_Manager : MonoBehaviour
 	/// <summary>
 	/// The coin flies to the counter for 1 s, and its value is added 0.5 s into the flight.
 	/// </summary>
-	IEnumerator Example()
+	IEnumerator fly_coin()
 	{
 		GameObject coin = coin_;
 		int value = coin_value;
 		yield return new WaitForSeconds (0.5f);
-		StartCoroutine(Example1(value));
+		StartCoroutine(add_coin(value));
 		iTween.MoveTo (coin, Coin_Pos.transform.position, 1);
 		iTween.ScaleTo (coin, new Vector3 (0.5f, 0.5f, 0.5f), 1);
 		Destroy (coin, 1f);
 	}
-	IEnumerator Example1(int value)
+	IEnumerator add_coin(int value)
 	{
 		yield return new WaitForSeconds (0.5f);
 		if (Application.loadedLevelName == "Game") {
@@ -265,7 +265,7 @@ public class Game_Manager : MonoBehaviour
 		}
 	}
 	public static bool levelChuyen;
-	IEnumerator Example2()
+	IEnumerator show_background()
 	{
 		yield return new WaitForSeconds (0);
 		BG[a].gameObject.SetActive(false);

@@ -221,7 +221,7 @@ public class manager_bonus : MonoBehaviour {
 			for (int i = 0; i < 2; i++) {
 				if (ins [i] != null) {
 					if (ins [i].transform.FindChild (ins [i].name) != null && ins[i].transform.FindChild(ins[i].name).gameObject.GetComponent<Enemy_Controller>() != null && ins [i].transform.FindChild (ins [i].name).gameObject.GetComponent<Enemy_Controller> ().check_die) {
-						// Example takes coin_ and coin_value as it starts, so each death keeps its own.
+						// fly_coin takes coin_ and coin_value as it starts, so each death keeps its own.
 						coin_ = (GameObject)(Instantiate (Ins_Coin, ins [i].transform.position, Quaternion.identity));
 						coin_value = ins [i].transform.FindChild (ins [i].name).gameObject.GetComponent<Enemy_Controller> ().Coin;
 						Destroy (ins [i].gameObject);
@@ -231,7 +231,7 @@ public class manager_bonus : MonoBehaviour {
 						if (ins [i] != null) {
 							iTween.MoveTo (ins [i], array [i], 1f);
 						}
-						StartCoroutine (Example ());
+						StartCoroutine (fly_coin ());
 					}
 				} else if (ins [i] == null) {
 					ins [i] = ins [i + 1];
@@ -271,16 +271,16 @@ public class manager_bonus : MonoBehaviour {
     /// After a death, the coin starts flying at 0.5 s, the saved total grows at 1 s, and the coin
     /// is destroyed at 1.5 s.
     /// </summary>
-    IEnumerator Example() {
+    IEnumerator fly_coin() {
         GameObject coin = coin_;
         int value = coin_value;
         yield return new WaitForSeconds(0.5f);
-        StartCoroutine(Example1(value));
+        StartCoroutine(add_coin(value));
         iTween.MoveTo(coin, Coin_Pos.transform.position, 1f);
         iTween.ScaleTo(coin, new Vector3(0.5f, 0.5f, 0.5f), 1f);
         Destroy(coin, 1f);
     }
-    IEnumerator Example1(int value) {
+    IEnumerator add_coin(int value) {
         yield return new WaitForSeconds(0.5f);
         // Each scene keeps its own saved total, and other scenes add nothing. GetInt returns 0 for
         // a missing key.
@@ -292,7 +292,7 @@ public class manager_bonus : MonoBehaviour {
         // Calling Start again makes the counter reread the saved total.
         Coin_Pos.transform.parent.gameObject.GetComponent<Coin_controller>().Start();
     }
-    IEnumerator Example2() {
+    IEnumerator show_background() {
         yield return new WaitForSeconds(0);
 		if (stt_boss == 3) {
 			levelChuyen = true;
