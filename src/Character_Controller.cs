@@ -53,7 +53,7 @@ public class Character_Controller : MonoBehaviour {
 
 	public int score;
 
-	private int a, b;
+	private int count_swing, b;
 	int count;
 
 	AudioSource aus;
@@ -74,7 +74,7 @@ public class Character_Controller : MonoBehaviour {
 	public float Set_Defender;
 	public static int count_phandon;
 
-	bool aaaa;
+	bool parryReady;
 
 	int tu = 0;
 	public GameObject title51;
@@ -163,9 +163,9 @@ public class Character_Controller : MonoBehaviour {
 
 				// Int Random.Range excludes its upper bound, so only the first two die clips are
 				// ever picked.
-				int test = Random.Range(0,2);
+				int die_clip = Random.Range(0,2);
 				aus = GetComponent<AudioSource>();
-				aus.clip = character_die[test];
+				aus.clip = character_die[die_clip];
 				aus.Play();
 
 
@@ -184,9 +184,9 @@ public class Character_Controller : MonoBehaviour {
 
 				// Below half health, each non-fatal hit flashes eff_bg1 for 1 s.
 				if(HitPoint < total_hit/2 && HitPoint > 0){
-					GameObject bg_effecta = Instantiate(eff_bg1,new Vector3(0,0,0),Quaternion.identity) as GameObject;
-					iTween.FadeTo(bg_effecta,0,1);
-					Destroy(bg_effecta,1);
+					GameObject flash = Instantiate(eff_bg1,new Vector3(0,0,0),Quaternion.identity) as GameObject;
+					iTween.FadeTo(flash,0,1);
+					Destroy(flash,1);
 				}
 
 
@@ -199,25 +199,25 @@ public class Character_Controller : MonoBehaviour {
 						countMana = 0;
 						countManaBoss = 0;
 
-						GameObject dede = Instantiate(dinhDonEff,new Vector3(-4.3f , 0 ,0),Quaternion.identity) as GameObject;
-						Destroy(dede, 2);
-						dede.transform.localEulerAngles = new Vector3(-20,90,0);
+						GameObject hit_eff = Instantiate(dinhDonEff,new Vector3(-4.3f , 0 ,0),Quaternion.identity) as GameObject;
+						Destroy(hit_eff, 2);
+						hit_eff.transform.localEulerAngles = new Vector3(-20,90,0);
 
 					}
 				}else if(trangthai == true){
 					// Blocking, set by set_defen, plays the block effect and a random block sound.
-					// In the tutorial the first block sets checkDenfen1 after 1 s and aaaa after 2
-					// s, which the parry step below needs.
-					GameObject theee = Instantiate(do_don_eff,new Vector3(-3.9f,0,0),Quaternion.identity) as GameObject;
-					theee.transform.localEulerAngles = new Vector3(0,0,-60);
+					// In the tutorial the first block sets checkDenfen1 after 1 s and parryReady after
+					// 2 s, which the parry step below needs.
+					GameObject block_eff = Instantiate(do_don_eff,new Vector3(-3.9f,0,0),Quaternion.identity) as GameObject;
+					block_eff.transform.localEulerAngles = new Vector3(0,0,-60);
 					GetComponent<Animator>().Play("do_don1_Animation");
 					
 					aus = GetComponent<AudioSource>();
-					int r = Random.Range(0, doDon.Length);
-					aus.clip = doDon[r];
+					int block_clip = Random.Range(0, doDon.Length);
+					aus.clip = doDon[block_clip];
 					aus.Play();
 
-					Destroy(theee,1);
+					Destroy(block_eff,1);
 
 					if (Application.loadedLevelName == "Tutorial")
 					{
@@ -227,7 +227,7 @@ public class Character_Controller : MonoBehaviour {
 							Invoke("xongDefen1", 1.0f);
 							iTween.FadeTo(title51, 1, 0.5f);
 							iTween.FadeTo(title51, iTween.Hash("alpha", 0.0f, "time", 0.5f, "delay", 2));
-							Invoke("bcs", 2);
+							Invoke("setParryReady", 2);
 						}
 					}	
 				}
@@ -245,7 +245,7 @@ public class Character_Controller : MonoBehaviour {
 					if (Application.loadedLevelName == "Tutorial")
 					{
 						
-						if (TutorialBtnGame.checkDenfen1 && aaaa)
+						if (TutorialBtnGame.checkDenfen1 && parryReady)
 						{
 							
 							GetComponent<Animator>().Play("Attack2_Animation");
@@ -300,12 +300,12 @@ public class Character_Controller : MonoBehaviour {
 
 	public void At1(){
 		if (Application.loadedLevelName == "Tutorial")
-		{ GameObject ghj = Instantiate(at1,new Vector3(-2 , -1.25f ,0),Quaternion.identity) as GameObject;
-		ghj.transform.parent = objParrent.transform;
+		{ GameObject attack = Instantiate(at1,new Vector3(-2 , -1.25f ,0),Quaternion.identity) as GameObject;
+		attack.transform.parent = objParrent.transform;
 		}
 		else {
-			GameObject ghj = Instantiate(at1,new Vector3(0 , -1.25f ,0),Quaternion.identity) as GameObject;
-			ghj.transform.parent = objParrent.transform;
+			GameObject attack = Instantiate(at1,new Vector3(0 , -1.25f ,0),Quaternion.identity) as GameObject;
+			attack.transform.parent = objParrent.transform;
 		}
 		aus = GetComponent<AudioSource>();
 		aus.clip = audio_at1;
@@ -313,9 +313,9 @@ public class Character_Controller : MonoBehaviour {
 	}
 
 	public void At2(){
-		GameObject ghj = Instantiate(at2 , new Vector3(0 , 0, 0), Quaternion.identity) as GameObject;
-		ghj.transform.parent =objParrent.transform;
-		Destroy(ghj, 5);
+		GameObject attack = Instantiate(at2 , new Vector3(0 , 0, 0), Quaternion.identity) as GameObject;
+		attack.transform.parent =objParrent.transform;
+		Destroy(attack, 5);
 
 		aus = GetComponent<AudioSource>();
 		aus.clip = audio_at2;
@@ -323,15 +323,15 @@ public class Character_Controller : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// a counts calls so the sword sound alternates between dam_kiem's first two clips.
+	/// count_swing counts calls so the sword sound alternates between dam_kiem's first two clips.
 	/// </summary>
 	public void At3(){
-		a++;
-		GameObject ghj = Instantiate(at3, new Vector3(-4 , 0.4f, 0), Quaternion.identity) as GameObject;
-		ghj.transform.parent =objParrent.transform;
+		count_swing++;
+		GameObject attack = Instantiate(at3, new Vector3(-4 , 0.4f, 0), Quaternion.identity) as GameObject;
+		attack.transform.parent =objParrent.transform;
 
 		AudioSource aus = GetComponent<AudioSource>();
-		if(a % 2 == 1)
+		if(count_swing % 2 == 1)
 			aus.clip = dam_kiem[0];
 		else
 			aus.clip = dam_kiem[1];
@@ -340,8 +340,8 @@ public class Character_Controller : MonoBehaviour {
 	}
 
 	public void At4(){
-		GameObject ghj = Instantiate(at4, new Vector3(-3 , 0.3f, 0), Quaternion.identity) as GameObject;
-		ghj.transform.parent =objParrent.transform;
+		GameObject attack = Instantiate(at4, new Vector3(-3 , 0.3f, 0), Quaternion.identity) as GameObject;
+		attack.transform.parent =objParrent.transform;
 
 		aus = GetComponent<AudioSource>();
 		aus.clip = audio_at4;
@@ -382,9 +382,9 @@ public class Character_Controller : MonoBehaviour {
 			}
 			hoiMana.SetActive(true);
 
-			AudioSource aaa = hoiMana.GetComponent<AudioSource>();
-			aaa.clip = hoimauAudio;
-			aaa.Play();
+			AudioSource heal_sound = hoiMana.GetComponent<AudioSource>();
+			heal_sound.clip = hoimauAudio;
+			heal_sound.Play();
 
 			Invoke("enableHoiMana", 2.0f);
 		}
@@ -413,9 +413,9 @@ public class Character_Controller : MonoBehaviour {
 		Invoke("enableHoiMana", 2.0f);
 
 
-		AudioSource aaa = hoiMana.GetComponent<AudioSource>();
-		aaa.clip = hoimauAudio;
-		aaa.Play();
+		AudioSource heal_sound = hoiMana.GetComponent<AudioSource>();
+		heal_sound.clip = hoimauAudio;
+		heal_sound.Play();
 		if (total_hit != 0)
 		{
 
@@ -442,9 +442,9 @@ public class Character_Controller : MonoBehaviour {
 		Invoke("enableHoiMana", 2.0f);
 
 
-		AudioSource aaa = hoiMana.GetComponent<AudioSource>();
-		aaa.clip = hoimauAudio;
-		aaa.Play();
+		AudioSource heal_sound = hoiMana.GetComponent<AudioSource>();
+		heal_sound.clip = hoimauAudio;
+		heal_sound.Play();
 		if (total_hit != 0)
 		{
 
@@ -473,9 +473,9 @@ public class Character_Controller : MonoBehaviour {
 		TutorialBtnGame.checkDenfen1 = true;
 	}
 
-	private void bcs()
+	private void setParryReady()
 	{
-		aaaa = true;
+		parryReady = true;
 	}
 
 	/// <summary>
@@ -494,8 +494,8 @@ public class Character_Controller : MonoBehaviour {
 
 	public void slowSpeedAnimation(){
 		GetComponent<Animator>().speed = 0.7f;
-		GameObject game = Instantiate(eff2222 , new Vector3(0 , 0 ,0) , Quaternion.identity) as GameObject;
-		game.transform.localEulerAngles = new Vector3(0,0,-60);
+		GameObject slow_eff = Instantiate(eff2222 , new Vector3(0 , 0 ,0) , Quaternion.identity) as GameObject;
+		slow_eff.transform.localEulerAngles = new Vector3(0,0,-60);
 	}
 
 	public void normalSpeedAnimation(){

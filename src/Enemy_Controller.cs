@@ -353,15 +353,15 @@ public class Enemy_Controller : MonoBehaviour {
 	public void Ins_skill() { 
 		// Parented under objParrent so boss_die clears it. The name is reset because Instantiate
 		// appends "(Clone)".
-		GameObject _Parrent = Instantiate(Skill, Skill_parrent.transform.position, Quaternion.identity) as GameObject;
-		_Parrent.transform.parent = objParrent.transform;
-		_Parrent.name = Skill.name;
+		GameObject skill_ins = Instantiate(Skill, Skill_parrent.transform.position, Quaternion.identity) as GameObject;
+		skill_ins.transform.parent = objParrent.transform;
+		skill_ins.name = Skill.name;
 		//show am thanh
 		if (btn_MusicAndSound_ingame.is_sound == 0) {
-			_Parrent.GetComponent<AudioSource>().volume = 0;
+			skill_ins.GetComponent<AudioSource>().volume = 0;
 		}
 		else {
-			_Parrent.GetComponent<AudioSource>().volume = 1;
+			skill_ins.GetComponent<AudioSource>().volume = 1;
 		}
 	}
 

@@ -28,7 +28,7 @@ public class Game_Manager : MonoBehaviour
 	int coin_value;
 	public int count;
 	int stt_boss;
-	int a;
+	int bg_previous;
 	bool check_bool;
 	GameObject boss_ins;
 	public GameObject bg_eff; 
@@ -46,18 +46,18 @@ public class Game_Manager : MonoBehaviour
 		count_die =0;
 		level_num=0;
 		stateOfGm = true;
-		foreach (Transform child_2 in rankParrent) {
-			child_2.gameObject.SetActive(false);
+		foreach (Transform child in rankParrent) {
+			child.gameObject.SetActive(false);
 		}
 
 		array [0] = new UnityEngine.Vector3 (0.0f, -1.8f, 0.0f);
 		array [1] = new UnityEngine.Vector3 (2.5f, -1.8f, 0.0f);
 		array [2] = new UnityEngine.Vector3 (5.0f, -1.8f, 0.0f);
-		// a is the background show_background hides. It is taken from stt_boss before this call
-		// reassigns it, and -1 wraps to 4.
-		a = stt_boss -1;
-		if (a < 0) {
-			a =4;
+		// bg_previous is the background show_background hides. It is taken from stt_boss before
+		// this call reassigns it, and -1 wraps to 4.
+		bg_previous = stt_boss -1;
+		if (bg_previous < 0) {
+			bg_previous =4;
 		}
 
 		// show_background yields for one frame before reading stt_boss, so it sees the value set
@@ -268,7 +268,7 @@ public class Game_Manager : MonoBehaviour
 	IEnumerator show_background()
 	{
 		yield return new WaitForSeconds (0);
-		BG[a].gameObject.SetActive(false);
+		BG[bg_previous].gameObject.SetActive(false);
 		BG [stt_boss].SetActive (true);
 		// levelChuyen is true only for the fifth background.
 		if (stt_boss ==4) {
@@ -310,11 +310,11 @@ public class Game_Manager : MonoBehaviour
 		}
 	}
 	void enable_box() {
-		foreach(Transform child_4 in btn) {
+		foreach(Transform child in btn) {
 			// Only buttons 3 and 5 are usable at start. The others wait until the gauge covers
 			// their value.
-			if (child_4.name == "3" || child_4.name == "5") {
-				child_4.gameObject.GetComponent<BoxCollider2D>().enabled= true;
+			if (child.name == "3" || child.name == "5") {
+				child.gameObject.GetComponent<BoxCollider2D>().enabled= true;
 			}
 		}
 	}

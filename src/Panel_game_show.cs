@@ -22,7 +22,7 @@ public class Panel_game_show : MonoBehaviour {
 	
 	public AudioClip[] audioComplete;
 	public AudioClip audioFail;
-	float exampleInt;
+	float fade_value;
 	// Use this for initialization
 	void Start () {
 		bgm = GameObject.Find("BGM").gameObject;
@@ -386,23 +386,23 @@ public class Panel_game_show : MonoBehaviour {
 	}
 	void tweenOnUpdateCallBack(float newValue)
 	{
-		exampleInt = newValue;
+		fade_value = newValue;
 		// While fading out, volume = (100 - v)/100: v = 25 gives 0.75. After trangThai is set,
 		// volume = v/100.
 		if(trangThai == false)
 		{
-			bgm.GetComponent<AudioSource>().volume = (100-exampleInt)/100f;
+			bgm.GetComponent<AudioSource>().volume = (100-fade_value)/100f;
 			foreach (Transform childTransform in bgMusic)
 			{
-				childTransform.gameObject.GetComponent<AudioSource>().volume = (100-exampleInt)/100f;
+				childTransform.gameObject.GetComponent<AudioSource>().volume = (100-fade_value)/100f;
 			}
 		}
 		else
 		{
-			bgm.GetComponent<AudioSource>().volume = exampleInt/100f;
+			bgm.GetComponent<AudioSource>().volume = fade_value/100f;
 			foreach (Transform childTransform in bgMusic)
 			{
-				childTransform.gameObject.GetComponent<AudioSource>().volume = exampleInt/100f;
+				childTransform.gameObject.GetComponent<AudioSource>().volume = fade_value/100f;
 			}
 		}
 	}

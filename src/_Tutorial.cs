@@ -11,15 +11,15 @@ public class _Tutorial : MonoBehaviour {
 	public GameObject title1,title2,btn3,arrow,tap,countDie,title5,titleHoiMau,character;
 	public GameObject btn5;
 	bool click;
-	int count,d;
+	int count,count_spawn;
 	int numDie;
-	GameObject e;
+	GameObject enemy_ins;
 
 	// Use this for initialization
 	void Start () {
 		click = true;
 		count = 0;
-		d = 0;
+		count_spawn = 0;
 		foreach(Transform child in btn)
 		{
 			// With time 0 and a 0.1 s delay, the buttons snap to opaque just after start.
@@ -76,20 +76,20 @@ public class _Tutorial : MonoBehaviour {
 	public void InsEnemy()
 	{
 
-		e = Instantiate(enemy, new Vector3(12,-2,0), Quaternion.identity) as GameObject;
-		d++;
-		enemyTutorial = e;
-		// Instantiate adds "(Clone)" to the name. Renaming the clone keeps FindChild(e.name)
-		// matching the prefab's child.
-		e.name = enemy.name;
+		enemy_ins = Instantiate(enemy, new Vector3(12,-2,0), Quaternion.identity) as GameObject;
+		count_spawn++;
+		enemyTutorial = enemy_ins;
+		// Instantiate adds "(Clone)" to the name. Renaming the clone keeps
+		// FindChild(enemy_ins.name) matching the prefab's child.
+		enemy_ins.name = enemy.name;
 		// The enemy enters from x = 12 and reaches x = 0 in 2 s.
-		iTween.MoveTo(e, new Vector3(0,-2,0), 2);
+		iTween.MoveTo(enemy_ins, new Vector3(0,-2,0), 2);
 		
 		// From the fifth spawn on, the scripted defend stage starts. The enemy's collider stays
 		// off for the 2 s it takes to arrive.
-		if(d>4)
+		if(count_spawn>4)
 		{
-			e.transform.FindChild(e.name).gameObject.GetComponent<BoxCollider2D>().enabled = false;
+			enemy_ins.transform.FindChild(enemy_ins.name).gameObject.GetComponent<BoxCollider2D>().enabled = false;
 			Invoke ("enableBoxEnemy",2);
 			enemy_act(5);
 
@@ -114,7 +114,7 @@ public class _Tutorial : MonoBehaviour {
 
 	IEnumerator chamtre(){
 		yield return new WaitForSeconds(1f);
-		e.transform.FindChild(e.name).GetComponent<Enemy_Controller>().GrandTutorial();
+		enemy_ins.transform.FindChild(enemy_ins.name).GetComponent<Enemy_Controller>().GrandTutorial();
 	}
 	 
 	public void countDieEnemy()
@@ -126,7 +126,7 @@ public class _Tutorial : MonoBehaviour {
 	
 	public void enemy_act(float timeA)
 	{
-		e.transform.FindChild(e.name).gameObject.GetComponent<Enemy_Controller>().tutorial(timeA);
+		enemy_ins.transform.FindChild(enemy_ins.name).gameObject.GetComponent<Enemy_Controller>().tutorial(timeA);
 	}
 	
 	void actv_btn3()
@@ -142,7 +142,7 @@ public class _Tutorial : MonoBehaviour {
 	}
 	void enableBoxEnemy()
 	{
-		e.transform.FindChild(e.name).gameObject.GetComponent<BoxCollider2D>().enabled = true;
+		enemy_ins.transform.FindChild(enemy_ins.name).gameObject.GetComponent<BoxCollider2D>().enabled = true;
 		TutorialBtnGame.checkIns = true;
 
 	}

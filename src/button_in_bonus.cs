@@ -9,7 +9,7 @@ public class button_in_bonus : MonoBehaviour {
 	public GameObject objParrent;
 	public AudioClip[] dam_kiem;
 	public GameObject skill_thuong;
-	private int a;
+	private int count_swing;
 	// Use this for initialization
 	void Start () {
 	
@@ -78,47 +78,47 @@ public class button_in_bonus : MonoBehaviour {
 	public void skill_thuong_phai (){
 		// The count is per button instance. Odd counts play dam_kiem[0] and even counts play
 		// dam_kiem[1], so taps alternate 0, 1, 0. dam_kiem needs at least two clips.
-		a++;
+		count_swing++;
 		// The spawn point is fixed in world space. Reparenting afterwards keeps that world
 		// position.
 		GameObject bullet2 = Instantiate(skill_thuong, new Vector3(3, 1.3f, 0), Quaternion.identity) as GameObject;
 		bullet2.transform.parent = objParrent.transform;
 		// All strikes share one AudioSource, so a new tap cuts off the clip still playing.
 		AudioSource au = GetComponent<AudioSource>();
-		if(a % 2== 1)
+		if(count_swing % 2== 1)
 			au.clip =  dam_kiem[0];
 		else 
 			au.clip =  dam_kiem[1];
 		au.Play();
 	}
 	public void skill_thuong_trai (){
-		a++;
+		count_swing++;
 		GameObject bullet2 = Instantiate(skill_thuong, new Vector3(-3, 1.3f, 0), Quaternion.identity) as GameObject;
 		bullet2.transform.parent = objParrent.transform;
 		AudioSource au = GetComponent<AudioSource>();
-		if(a % 2== 1)
+		if(count_swing % 2== 1)
 			au.clip =  dam_kiem[0];
 		else 
 			au.clip =  dam_kiem[1];
 		au.Play();
 	}
 	public void skill_thuong_tren (){
-		a++;
+		count_swing++;
 		GameObject bullet2 = Instantiate(skill_thuong, new Vector3(0, 3, 0), Quaternion.identity) as GameObject;
 		bullet2.transform.parent = objParrent.transform;
 		AudioSource au = GetComponent<AudioSource>();
-		if(a % 2== 1)
+		if(count_swing % 2== 1)
 			au.clip =  dam_kiem[0];
 		else 
 			au.clip =  dam_kiem[1];
 		au.Play();
 	}
 	public void skill_thuong_duoi (){
-		a++;
+		count_swing++;
 		GameObject bullet2 = Instantiate(skill_thuong, new Vector3(0, -3, 0), Quaternion.identity) as GameObject;
 		bullet2.transform.parent = objParrent.transform;
 		AudioSource au = GetComponent<AudioSource>();
-		if(a % 2== 1)
+		if(count_swing % 2== 1)
 			au.clip =  dam_kiem[0];
 		else 
 			au.clip =  dam_kiem[1];
@@ -129,44 +129,44 @@ public class button_in_bonus : MonoBehaviour {
 	/// in Game_yamada.
 	/// </summary>
 	public void yosuke_phai (){
-		a++;
+		count_swing++;
 		GameObject bullet2 = Instantiate(skill_thuong, new Vector3(2, 0.42f, 0), Quaternion.identity) as GameObject;
 		bullet2.transform.parent = objParrent.transform;
 		AudioSource au = GetComponent<AudioSource>();
-		if(a % 2== 1)
+		if(count_swing % 2== 1)
 			au.clip =  dam_kiem[0];
 		else 
 			au.clip =  dam_kiem[1];
 		au.Play();
 	}
 	public void yosuke_trai (){
-		a++;
+		count_swing++;
 		GameObject bullet2 = Instantiate(skill_thuong, new Vector3(-2, 0.42f, 0), Quaternion.identity) as GameObject;
 		bullet2.transform.parent = objParrent.transform;
 		AudioSource au = GetComponent<AudioSource>();
-		if(a % 2== 1)
+		if(count_swing % 2== 1)
 			au.clip =  dam_kiem[0];
 		else 
 			au.clip =  dam_kiem[1];
 		au.Play();
 	}
 	public void yosuke_tren (){
-		a++;
+		count_swing++;
 		GameObject bullet2 = Instantiate(skill_thuong, new Vector3(0, 3f, 0), Quaternion.identity) as GameObject;
 		bullet2.transform.parent = objParrent.transform;
 		AudioSource au = GetComponent<AudioSource>();
-		if(a % 2== 1)
+		if(count_swing % 2== 1)
 			au.clip =  dam_kiem[0];
 		else 
 			au.clip =  dam_kiem[1];
 		au.Play();
 	}
 	public void yosuke_duoi (){
-		a++;
+		count_swing++;
 		GameObject bullet2 = Instantiate(skill_thuong, new Vector3(0, -3, 0), Quaternion.identity) as GameObject;
 		bullet2.transform.parent = objParrent.transform;
 		AudioSource au = GetComponent<AudioSource>();
-		if(a % 2== 1)
+		if(count_swing % 2== 1)
 			au.clip =  dam_kiem[0];
 		else 
 			au.clip =  dam_kiem[1];

@@ -27,7 +27,7 @@ public class character_bonus : MonoBehaviour {
     public static int countMana;
     public static int countManaBoss;
 	public int score;
-    int a;
+    int count_swing;
     int b;
     int count;
     AudioSource aus;
@@ -43,7 +43,7 @@ public class character_bonus : MonoBehaviour {
     public AudioClip hoimauAudio;
     public float Set_Defender;
     public static int count_phandon;
-    bool aaaa;
+    bool parryReady;
     int tu;
     public GameObject title51;
     
@@ -219,9 +219,9 @@ public class character_bonus : MonoBehaviour {
     {
         TutorialBtnGame.checkDenfen1=true;
     }
-    void bcs()
+    void setParryReady()
     {
-         aaaa=true;
+         parryReady=true;
     }
     public void tatBoxBtnThu()
     {
@@ -236,9 +236,9 @@ public class character_bonus : MonoBehaviour {
     public void slowSpeedAnimation()
     {
          gameObject.GetComponent<Animator>().speed = 0.7f;
-         GameObject bullet2 = Instantiate(eff2222, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+         GameObject slow_eff = Instantiate(eff2222, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
          // The effect spawns at the world origin with no parent, tilted -60° about z.
-         bullet2.transform.localEulerAngles = new Vector3(0, 0, -60);
+         slow_eff.transform.localEulerAngles = new Vector3(0, 0, -60);
     }
     public void normalSpeedAnimation()
     {

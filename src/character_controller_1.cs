@@ -49,7 +49,7 @@ public class character_controller_1 : MonoBehaviour {
 	public static int countManaBoss;
 
 	public int score;
-	int a;
+	int count_swing;
 	int b;
 	int count;
 	private AudioSource aus;
@@ -67,7 +67,7 @@ public class character_controller_1 : MonoBehaviour {
 
 	public float Set_Defender;
 	public static int count_phandon;
-	bool aaaa;
+	bool parryReady;
 
 	int tu;
 
@@ -80,8 +80,6 @@ public class character_controller_1 : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		GameObject temp=GameObject.Find("Button_game1");
-
 		// total_hit keeps the starting HitPoint as the maximum for every ratio and heal cap, so
 		// the tutorial's HitPoint of 60 below shows as a partly empty bar.
 		total_hit = HitPoint;
@@ -132,9 +130,9 @@ public class character_controller_1 : MonoBehaviour {
 				// before the animator and collider are turned off.
 				Invoke("Die_charac",0.5f);
 				GetComponent<Animator> ().Play ("Die");
-				int ii = Random.Range (0, 2);
+				int die_clip = Random.Range (0, 2);
 				aus = GetComponent<AudioSource> ();
-				aus.clip = character_die [ii];
+				aus.clip = character_die [die_clip];
 				aus.Play ();
 
 				slider_bg.SetActive (false);
@@ -175,9 +173,9 @@ public class character_controller_1 : MonoBehaviour {
 				// The red background flash appears only while health is below half and still above
 				// zero.
 				if (HitPoint<total_hit/2 && HitPoint>0) {
-					GameObject _bg = Instantiate (eff_bg1, new Vector3 (0, 0, 0), Quaternion.identity) as GameObject;
-					iTween.FadeTo (_bg, 0, 1);
-					Destroy (_bg, 1);
+					GameObject flash = Instantiate (eff_bg1, new Vector3 (0, 0, 0), Quaternion.identity) as GameObject;
+					iTween.FadeTo (flash, 0, 1);
+					Destroy (flash, 1);
 
 				}
 
@@ -187,9 +185,9 @@ public class character_controller_1 : MonoBehaviour {
 					if(!GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("phan_don")){
 						countMana=0;
 						countManaBoss=0;
-						GameObject dddd = Instantiate(dinhDonEff,this.transform.position+new Vector3(2.8f,-1,0),Quaternion.identity)as GameObject;
-						Destroy(dddd,2);
-						dddd.transform.localEulerAngles=new Vector3(-20,90,0);
+						GameObject hit_eff = Instantiate(dinhDonEff,this.transform.position+new Vector3(2.8f,-1,0),Quaternion.identity)as GameObject;
+						Destroy(hit_eff,2);
+						hit_eff.transform.localEulerAngles=new Vector3(-20,90,0);
 					}
 					// The dinh_don animation only starts from waiting, so a hit during another
 					// state keeps that state playing.
@@ -206,12 +204,12 @@ public class character_controller_1 : MonoBehaviour {
 					do_don.transform.localEulerAngles = new Vector3 (0, 0, -60);
 					GetComponent<Animator> ().Play ("do_don_3");
 					aus = GetComponent<AudioSource> ();
-					int tt = Random.Range(0, doDon.Length);
-					aus.clip = doDon[tt];
+					int block_clip = Random.Range(0, doDon.Length);
+					aus.clip = doDon[block_clip];
 					aus.Play();
 					Destroy (do_don, 1);
 					// In the tutorial only the first deflect (tu == 1) shows title51 and arms the
-					// counter step: xongDefen1 after 1 second, bcs after 2.
+					// counter step: xongDefen1 after 1 second, setParryReady after 2.
 					if (Application.loadedLevelName == "Tutorial") {
 						tu++;
 						if(tu==1){
@@ -219,7 +217,7 @@ public class character_controller_1 : MonoBehaviour {
 
 							iTween.FadeTo(title51,1f,0.5f);
 							iTween.FadeTo(title51, iTween.Hash("alpha",0,"time",0.5f,"delay",2.0f));
-							Invoke("bcs",2f);
+							Invoke("setParryReady",2f);
 						}
 
 					}
@@ -227,7 +225,8 @@ public class character_controller_1 : MonoBehaviour {
 
 				}
 				// phan_don is cleared only in the branch that fires, so in the tutorial a counter
-				// pressed before checkDenfen1 and aaaa are both true stays armed for a later hit.
+				// pressed before checkDenfen1 and parryReady are both true stays armed for a later
+				// hit.
 				if (phan_don) {
 
 					if(Application.loadedLevelName!= "Tutorial"){
@@ -239,7 +238,7 @@ public class character_controller_1 : MonoBehaviour {
 					count_phandon++;
 					phan_don = false;
 					}
-					if (Application.loadedLevelName == "Tutorial" && TutorialBtnGame.checkDenfen1 && aaaa) {
+					if (Application.loadedLevelName == "Tutorial" && TutorialBtnGame.checkDenfen1 && parryReady) {
 						GetComponent<Animator> ().Play ("phan_don");
 						count_phandon++;
 						phan_don = false;
@@ -315,11 +314,11 @@ public class character_controller_1 : MonoBehaviour {
 
 	public void At1(){
 		if (Application.loadedLevelName == "Tutorial") {
-			GameObject ii = (GameObject)Instantiate(at1,new Vector3(-2,-1,0),Quaternion.identity);
-			ii.transform.parent=objParrent.transform;
+			GameObject attack = (GameObject)Instantiate(at1,new Vector3(-2,-1,0),Quaternion.identity);
+			attack.transform.parent=objParrent.transform;
 		} else {
-			GameObject ii = (GameObject)Instantiate(at1,new Vector3(-0.5f,-1,0),Quaternion.identity);
-			ii.transform.parent=objParrent.transform;
+			GameObject attack = (GameObject)Instantiate(at1,new Vector3(-0.5f,-1,0),Quaternion.identity);
+			attack.transform.parent=objParrent.transform;
 		}
 
 		aus = GetComponent<AudioSource> ();
@@ -328,22 +327,22 @@ public class character_controller_1 : MonoBehaviour {
 	}
 
 	public void At2(){
-		GameObject ii = (GameObject)Instantiate(at2,new Vector3(2,-2,0),Quaternion.identity);
-		ii.transform.parent=objParrent.transform;
-		Destroy(ii,1);
+		GameObject attack = (GameObject)Instantiate(at2,new Vector3(2,-2,0),Quaternion.identity);
+		attack.transform.parent=objParrent.transform;
+		Destroy(attack,1);
 		aus = GetComponent<AudioSource> ();
 		aus.clip = audio_at2;
 		aus.Play();
 	}
 
 	public void At3(){
-		a++;
-		GameObject ii = (GameObject)Instantiate(at3,new Vector3(-2,1.25f,0),Quaternion.identity);
-		ii.transform.parent=objParrent.transform;
+		count_swing++;
+		GameObject attack = (GameObject)Instantiate(at3,new Vector3(-2,1.25f,0),Quaternion.identity);
+		attack.transform.parent=objParrent.transform;
 		AudioSource aus = GetComponent<AudioSource> ();
 		// Odd calls use the first dam_kiem clip and even calls the second, so the sword sounds
 		// alternate.
-		if (a%2==1) {
+		if (count_swing%2==1) {
 			aus.clip = dam_kiem [0];
 		} else {
 			aus.clip = dam_kiem [1];
@@ -353,8 +352,8 @@ public class character_controller_1 : MonoBehaviour {
 	}
 
 	public void At4(){
-		GameObject ii = (GameObject)Instantiate(at4,new Vector3(0,0,0),Quaternion.identity);
-		ii.transform.parent=objParrent.transform;
+		GameObject attack = (GameObject)Instantiate(at4,new Vector3(0,0,0),Quaternion.identity);
+		attack.transform.parent=objParrent.transform;
 		aus = GetComponent<AudioSource> ();	
 		aus.clip = audio_at4;
 		aus.Play();
@@ -471,8 +470,8 @@ public class character_controller_1 : MonoBehaviour {
 		TutorialBtnGame.checkDenfen1 = true;
 	}
 
-	void bcs(){
-		aaaa = true;
+	void setParryReady(){
+		parryReady = true;
 	}
 
 	public void tatBoxBtnThu(){
@@ -486,8 +485,8 @@ public class character_controller_1 : MonoBehaviour {
 
 	public void slowSpeedAnimation(){
 		GetComponent<Animator>().speed=0.7f;
-		GameObject dddd=Instantiate(eff2222,new Vector3(0,0,0),Quaternion.identity)as GameObject;
-		dddd.transform.localEulerAngles=new Vector3(0,0,-60);
+		GameObject slow_eff=Instantiate(eff2222,new Vector3(0,0,0),Quaternion.identity)as GameObject;
+		slow_eff.transform.localEulerAngles=new Vector3(0,0,-60);
 	}
 	public void normalSpeedAnimation(){
 

@@ -26,7 +26,7 @@ public class manager_bonus : MonoBehaviour {
     public int count;
     private int stt_boss;
     public static int count_die;
-    private int a;
+    private int bg_previous;
     private bool check_bool;
     private GameObject boss_ins;
 
@@ -64,10 +64,10 @@ public class manager_bonus : MonoBehaviour {
 			array [0] = new Vector3 (0f, -12f, 0f);
 		}
 
-        // stt_boss is never assigned here, so it stays 0 and a wraps to 3.
-        a = stt_boss - 1;
-        if (a < 0) {
-            a = 3;
+        // stt_boss is never assigned here, so it stays 0 and bg_previous wraps to 3.
+        bg_previous = stt_boss - 1;
+        if (bg_previous < 0) {
+            bg_previous = 3;
         }
 
 		count_c++;

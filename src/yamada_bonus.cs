@@ -32,7 +32,7 @@ public class yamada_bonus : MonoBehaviour {
 
     public Transform button;
     public int score;
-    private int a;
+    private int count_swing;
     private int b;
     private int count;
     private AudioSource aus;
@@ -63,7 +63,7 @@ public class yamada_bonus : MonoBehaviour {
 
     public GameObject panel_mo;
 
-    private bool aaaa = false;
+    private bool parryReady = false;
 
     private int tu;
     public GameObject title51;
@@ -121,9 +121,9 @@ public class yamada_bonus : MonoBehaviour {
             this.transform.parent.FindChild("GameManager_bonus_duoi").GetComponent<manager_bonus>().GameOver();
 
             // This picks one of the first two clips, so character_die needs at least two entries.
-            int a = UnityEngine.Random.Range(0, 2);
+            int die_clip = UnityEngine.Random.Range(0, 2);
             aus = this.GetComponent<AudioSource> ();
-			aus.clip = character_die [a];
+			aus.clip = character_die [die_clip];
 			aus.Play ();
 
             slider_bg.SetActive(false);
@@ -149,9 +149,9 @@ public class yamada_bonus : MonoBehaviour {
             this.transform.parent.FindChild("GameManager_bonus_tren").GetComponent<manager_bonus>().GameOver();
             this.transform.parent.FindChild("GameManager_bonus_duoi").GetComponent<manager_bonus>().GameOver();
 
-            int a = UnityEngine.Random.Range(0, 2);
+            int die_clip = UnityEngine.Random.Range(0, 2);
             aus = this.GetComponent<AudioSource>();
-            aus.clip = character_die[a];
+            aus.clip = character_die[die_clip];
             aus.Play();
 
             slider_bg.SetActive(false);
@@ -259,8 +259,8 @@ public class yamada_bonus : MonoBehaviour {
     void xongDefen1() {
         TutorialBtnGame.checkDenfen1 = true;
     }
-    void bcs() {
-        aaaa = true;
+    void setParryReady() {
+        parryReady = true;
     }
 
     /// <summary>
@@ -280,8 +280,8 @@ public class yamada_bonus : MonoBehaviour {
     /// </summary>
     public void slowSpeedAnimation() {
         GetComponent<Animator>().speed = 0.7f;
-        GameObject _eff2 = (GameObject)(Instantiate(eff2222, new Vector3(0, 0, 0), Quaternion.identity));
-        _eff2.transform.localEulerAngles = new Vector3(0, 0, -60f);
+        GameObject slow_eff = (GameObject)(Instantiate(eff2222, new Vector3(0, 0, 0), Quaternion.identity));
+        slow_eff.transform.localEulerAngles = new Vector3(0, 0, -60f);
     }
 
     public void normalSpeedAnimation() {
