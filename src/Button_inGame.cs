@@ -178,12 +178,12 @@ public class Button_inGame : MonoBehaviour
 		
 				if (this.name == "yosuke") {// ket thuc voi yosuke
 						Application.LoadLevel ("GameStart");
-						transform.transform.GetComponent<AudioSource> ().Play ();
+						GetComponent<AudioSource> ().Play ();
 				}
 		
 				if (this.name == "yamada") {// ket thuc voi yamada
 						Application.LoadLevel ("GameStart_yamada");
-						transform.transform.GetComponent<AudioSource> ().Play ();
+						GetComponent<AudioSource> ().Play ();
 				}
 				if (this.name == "mainmenu") {// ket thuc tro ve man hinh main menu
 						GameObject bgm = GameObject.Find ("BGM").gameObject;
@@ -192,7 +192,7 @@ public class Button_inGame : MonoBehaviour
 						Destroy (bgm);
 						Destroy (bgm1);
 						Application.LoadLevel ("main");
-						transform.transform.GetComponent<AudioSource> ().Play ();
+						GetComponent<AudioSource> ().Play ();
 				}
 		}
 

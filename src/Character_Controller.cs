@@ -92,7 +92,7 @@ public class Character_Controller : MonoBehaviour {
 		// pos is the icon's offset from the bar at full health. Scaling it by the health ratio
 		// keeps the icon at the bar's shrinking end.
 		pos = Icon.transform.position - _slider.transform.position;
-		pos_parrent = 	transform.parent.gameObject.transform.position ;
+		pos_parrent = transform.parent.position;
 		score = 0;
 		iTween.FadeTo(panel_mo, 0, 0 );
 		Set_Defender = 3 + PlayerPrefs.GetFloat("Defen");

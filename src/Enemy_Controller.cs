@@ -455,13 +455,13 @@ public class Enemy_Controller : MonoBehaviour {
     public void GrandTutorial(){
         if(Application.loadedLevelName == "Tutorial"){
             if(TutorialBtnGame.checkDenfen1 == false){
-                 Transform arrow_par = GameObject.Find("Button_game").transform.FindChild("5").transform.FindChild("arrow_par");
+                 Transform arrow_par = GameObject.Find("Button_game").transform.FindChild("5").FindChild("arrow_par");
                 arrow_par.gameObject.SetActive(true);
 
-                Transform hold = GameObject.Find("Button_game").transform.FindChild("5").transform.FindChild("hold");
+                Transform hold = GameObject.Find("Button_game").transform.FindChild("5").FindChild("hold");
                 hold.gameObject.SetActive(true);
 
-                Transform hold_2 = GameObject.Find("Button_game").transform.FindChild("5").transform.FindChild("5");
+                Transform hold_2 = GameObject.Find("Button_game").transform.FindChild("5").FindChild("5");
                 hold_2.gameObject.SetActive(false);
 
                 // The hold hint on button "5" shows for 1 s, then hideHoldHint restores the normal
@@ -488,13 +488,13 @@ public class Enemy_Controller : MonoBehaviour {
     public void batBox(){
         if(Application.loadedLevelName == "Tutorial"){
             if(TutorialBtnGame.checkDenfen1 == true ){
-                 Transform arrow_par = GameObject.Find("Button_game").transform.FindChild("5").transform.FindChild("arrow_par");
+                 Transform arrow_par = GameObject.Find("Button_game").transform.FindChild("5").FindChild("arrow_par");
                 arrow_par.gameObject.SetActive(true);
 
-                Transform hold = GameObject.Find("Button_game").transform.FindChild("5").transform.FindChild("tap");
+                Transform hold = GameObject.Find("Button_game").transform.FindChild("5").FindChild("tap");
                 hold.gameObject.SetActive(true);
 
-                Transform hold_2 = GameObject.Find("Button_game").transform.FindChild("5").transform.FindChild("5");
+                Transform hold_2 = GameObject.Find("Button_game").transform.FindChild("5").FindChild("5");
                 hold_2.gameObject.SetActive(false);
             }
         }
@@ -516,13 +516,13 @@ public class Enemy_Controller : MonoBehaviour {
 
                 gameObject.GetComponent<Animator>().speed = 1;
 
-                Transform arrow_par = GameObject.Find("Button_game").transform.FindChild("5").transform.FindChild("arrow_par");
+                Transform arrow_par = GameObject.Find("Button_game").transform.FindChild("5").FindChild("arrow_par");
                 arrow_par.gameObject.SetActive(false);
 
-                Transform hold = GameObject.Find("Button_game").transform.FindChild("5").transform.FindChild("tap");
+                Transform hold = GameObject.Find("Button_game").transform.FindChild("5").FindChild("tap");
                 hold.gameObject.SetActive(false);
 
-                Transform hold_2 = GameObject.Find("Button_game").transform.FindChild("5").transform.FindChild("5");
+                Transform hold_2 = GameObject.Find("Button_game").transform.FindChild("5").FindChild("5");
                 hold_2.gameObject.SetActive(true);
 
                 TutorialBtnGame.slow = false;  
@@ -551,13 +551,13 @@ public class Enemy_Controller : MonoBehaviour {
    }
 
    void hideHoldHint(){
-        Transform arrow_par = GameObject.Find("Button_game").transform.FindChild("5").transform.FindChild("arrow_par");
+        Transform arrow_par = GameObject.Find("Button_game").transform.FindChild("5").FindChild("arrow_par");
         arrow_par.gameObject.SetActive(false);
 
-        Transform hold = GameObject.Find("Button_game").transform.FindChild("5").transform.FindChild("hold");
+        Transform hold = GameObject.Find("Button_game").transform.FindChild("5").FindChild("hold");
         hold.gameObject.SetActive(false);
 
-        Transform hold_2 = GameObject.Find("Button_game").transform.FindChild("5").transform.FindChild("5");
+        Transform hold_2 = GameObject.Find("Button_game").transform.FindChild("5").FindChild("5");
         hold_2.gameObject.SetActive(true);
    }
 

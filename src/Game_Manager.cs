@@ -50,9 +50,9 @@ public class Game_Manager : MonoBehaviour
 			child.gameObject.SetActive(false);
 		}
 
-		array [0] = new UnityEngine.Vector3 (0.0f, -1.8f, 0.0f);
-		array [1] = new UnityEngine.Vector3 (2.5f, -1.8f, 0.0f);
-		array [2] = new UnityEngine.Vector3 (5.0f, -1.8f, 0.0f);
+		array [0] = new Vector3 (0.0f, -1.8f, 0.0f);
+		array [1] = new Vector3 (2.5f, -1.8f, 0.0f);
+		array [2] = new Vector3 (5.0f, -1.8f, 0.0f);
 		// bg_previous is the background show_background hides. It is taken from stt_boss before
 		// this call reassigns it, and -1 wraps to 4.
 		bg_previous = stt_boss -1;
@@ -125,17 +125,17 @@ public class Game_Manager : MonoBehaviour
 			// About half of the ticks spawn an enemy, since check < 3 out of 0 to 5.
 			check = Random.Range (0, 6);
 			if (check < 3) {	
-				for (int j =0; j < 3; j++) {
+				for (int j =0; j < ins.Length; j++) {
 					if (ins[j] == null) {
 						int i = Random.Range (0, 6);
 						// enemy needs at least 6 entries. Each new enemy spawns off screen at x =
 						// 12 and slides into the first empty slot.
-						GameObject ins1 = Instantiate (enemy [i], new UnityEngine.Vector3 (12.0f, -1.8f, 0.0f), Quaternion.identity) as GameObject;
+						GameObject ins1 = Instantiate (enemy [i], new Vector3 (12.0f, -1.8f, 0.0f), Quaternion.identity) as GameObject;
 						count ++;
 						if (i ==2) {
 							ins1.transform.localEulerAngles = new Vector3(0f,180f,0f);
 						}
-						for (int k =0 ; k <3 ; k++) {
+						for (int k =0 ; k <ins.Length ; k++) {
 							if (ins[k] ==null) {
 								iTween.MoveTo (ins1, array[j], 1.0f);
 								break;
@@ -290,7 +290,7 @@ public class Game_Manager : MonoBehaviour
 		if (cc != null) {
 			cc.transform.FindChild(cc.name).GetComponent<Enemy_Controller>().game_pause_enemys();
 		}
-		for (int i =0; i < 3; i ++) {
+		for (int i =0; i < ins.Length; i ++) {
 			if (ins[i] != null) {
 				ins[i].transform.FindChild(ins[i].name).GetComponent<Enemy_Controller>().game_pause_enemys();
 			}
@@ -303,7 +303,7 @@ public class Game_Manager : MonoBehaviour
 		if (cc != null) {
 			cc.transform.FindChild(cc.name).GetComponent<Enemy_Controller>().game_resume_enemys();
 		}
-		for (int i =0; i < 3; i ++) {
+		for (int i =0; i < ins.Length; i ++) {
 			if (ins[i] != null) {
 				ins[i].transform.FindChild(ins[i].name).GetComponent<Enemy_Controller>().game_resume_enemys();
 			}

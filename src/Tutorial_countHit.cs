@@ -33,6 +33,6 @@ public class Tutorial_countHit : MonoBehaviour {
 		public void setatv()
 		{
 				// Deactivates the parent, which also hides this object.
-				this.gameObject.transform.parent.transform.gameObject.SetActive(false);
+				transform.parent.gameObject.SetActive(false);
 		}
 }

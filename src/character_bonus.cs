@@ -60,7 +60,7 @@ public class character_bonus : MonoBehaviour {
         total_hit = HitPoint;
         // This is the icon's offset from the slider, taken at start.
         pos = Icon.transform.position - _slider.transform.position;
-        pos_parrent = transform.parent.gameObject.transform.position;
+        pos_parrent = transform.parent.position;
         score = 0;
         // A fade time of 0 makes panel_mo transparent at once. Contact with an enemy fades it back
         // to 1.

@@ -86,7 +86,7 @@ public class character_controller_1 : MonoBehaviour {
 		// pos is the icon's offset from the slider at full health; scaling it by the health ratio
 		// keeps the icon at the bar's end, e.g. a ratio of 0.5 puts it halfway.
 		pos = Icon.transform.position - _slider.transform.position;
-		pos_parrent = transform.parent.gameObject.transform.position;
+		pos_parrent = transform.parent.position;
 		score = 0;
 		iTween.FadeTo (panel_mo, 0f, 0f);
 		// The guard used while defending is 3 plus the saved "Defen" value.

@@ -25,7 +25,7 @@ public class hien_ht : MonoBehaviour {
                 count = 4;
             }
             GetComponent<Collider2D>().enabled = false;
-            transform.transform.GetComponent<AudioSource>().Play();
+            GetComponent<AudioSource>().Play();
             StartCoroutine(chamtre()); 
         }
         // The child named after count is shown and the others are hidden. A count of 0 hides

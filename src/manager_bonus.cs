@@ -104,7 +104,7 @@ public class manager_bonus : MonoBehaviour {
 				for (int i = 0; i < 1; i++) {
 					if (ins [i] == null) {
 						int rd1 = Random.Range (0, 5);
-						GameObject temp = (GameObject)(Instantiate (enemy [rd1], new Vector3 (14, -1.8f, 0), Quaternion.identity));
+						GameObject temp = (GameObject)Instantiate (enemy [rd1], new Vector3 (14, -1.8f, 0), Quaternion.identity);
 						count++;
 						for (int j = 0; j < 2; j++) {
 							if (ins [j] == null) {
@@ -132,7 +132,7 @@ public class manager_bonus : MonoBehaviour {
 				for (int i = 0; i < 1; i++) {
 					if (ins [i] == null) {
 						int rd1 = Random.Range (0, 4);
-						GameObject temp = (GameObject)(Instantiate (enemy [rd1], new Vector3 (-14, -1.8f, 0), Quaternion.identity));
+						GameObject temp = (GameObject)Instantiate (enemy [rd1], new Vector3 (-14, -1.8f, 0), Quaternion.identity);
 						count++;
 						for (int j = 0; j < 2; j++) {
 							if (ins [j] == null) {
@@ -163,7 +163,7 @@ public class manager_bonus : MonoBehaviour {
 				for (int i = 0; i < 1; i++) {
 					if (ins [i] == null) {
 						int rd1 = Random.Range (0, 5);
-						GameObject temp = (GameObject)(Instantiate (enemy [rd1], new Vector3 (-5, 6f, 0), Quaternion.identity));
+						GameObject temp = (GameObject)Instantiate (enemy [rd1], new Vector3 (-5, 6f, 0), Quaternion.identity);
 						count++;
 						if (rd1 == 2) {
 							temp.transform.localEulerAngles = new Vector3 (0, 0, 0);			
@@ -190,7 +190,7 @@ public class manager_bonus : MonoBehaviour {
 				for (int i = 0; i < 1; i++) {
 					if (ins [i] == null) {
 						int rd1 = Random.Range (0, 2);
-						GameObject temp = (GameObject)(Instantiate (enemy [rd1], new Vector3 (0, -12f, 0), Quaternion.identity));
+						GameObject temp = (GameObject)Instantiate (enemy [rd1], new Vector3 (0, -12f, 0), Quaternion.identity);
 						count++;
 						if (rd1 == 2) {
 							temp.transform.localEulerAngles = new Vector3 (0, 0, 0);			
@@ -222,7 +222,7 @@ public class manager_bonus : MonoBehaviour {
 				if (ins [i] != null) {
 					if (ins [i].transform.FindChild (ins [i].name) != null && ins[i].transform.FindChild(ins[i].name).gameObject.GetComponent<Enemy_Controller>() != null && ins [i].transform.FindChild (ins [i].name).gameObject.GetComponent<Enemy_Controller> ().check_die) {
 						// fly_coin takes coin_ and coin_value as it starts, so each death keeps its own.
-						coin_ = (GameObject)(Instantiate (Ins_Coin, ins [i].transform.position, Quaternion.identity));
+						coin_ = (GameObject)Instantiate (Ins_Coin, ins [i].transform.position, Quaternion.identity);
 						coin_value = ins [i].transform.FindChild (ins [i].name).gameObject.GetComponent<Enemy_Controller> ().Coin;
 						Destroy (ins [i].gameObject);
 						ins [i] = null;

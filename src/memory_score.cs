@@ -41,8 +41,7 @@ public class memory_score : MonoBehaviour {
 		StreamReader sr = new StreamReader (filepath);
 		file_read  = sr.ReadLine ();
 		if (!String.IsNullOrEmpty(file_read)) { 
-			string[] delimitedtext = new string[50];
-			delimitedtext = file_read.Split(',');
+			string[] delimitedtext = file_read.Split(',');
 			// Empty fields, such as the one after the final comma, leave the current entry
 			// unchanged.
 			for(int i=0;i<delimitedtext.Length;i++){

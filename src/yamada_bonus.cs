@@ -85,7 +85,7 @@ public class yamada_bonus : MonoBehaviour {
         // ratios below are not finite.
         total_hit = HitPoint;
         pos = Icon.transform.position - _slider.transform.position;
-        pos_parrent = this.transform.parent.gameObject.transform.position;
+        pos_parrent = this.transform.parent.position;
         score = 0;
         iTween.FadeTo(panel_mo, 0, 0f);
         // GetFloat returns 0 when "Defen" was never saved, which gives a base of 3.
@@ -280,7 +280,7 @@ public class yamada_bonus : MonoBehaviour {
     /// </summary>
     public void slowSpeedAnimation() {
         GetComponent<Animator>().speed = 0.7f;
-        GameObject slow_eff = (GameObject)(Instantiate(eff2222, new Vector3(0, 0, 0), Quaternion.identity));
+        GameObject slow_eff = (GameObject)Instantiate(eff2222, new Vector3(0, 0, 0), Quaternion.identity);
         slow_eff.transform.localEulerAngles = new Vector3(0, 0, -60f);
     }
 

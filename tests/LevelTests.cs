@@ -1,5 +1,5 @@
-// Jobs 7 to 13: the tutorial, the levels, the bonus round and the endings, played through the host's
-// builders and loop.
+// The tutorial, the levels, the bonus round and the endings, played through the host's builders and
+// loop.
 using System;
 using System.IO;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Jobs 1 to 6: the menus, played through the host's builders and loop.
+// The menus, played through the host's builders and loop.
 using System.IO;
 using System.Linq;
 using UnityEngine;

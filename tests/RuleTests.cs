@@ -1,4 +1,4 @@
-// The rules that the jobs rest on, each through the scene that uses it.
+// The rules that play rests on, each through the scene that uses it.
 using System.IO;
 using System.Linq;
 using UnityEngine;
