@@ -91,8 +91,6 @@ namespace UnityEngine
 		public static void InitState(int seed) { random = new System.Random(seed); }
 
 		public static int Range(int min, int max) { return max <= min ? min : random.Next(min, max); }
-
-		public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
 	}
 
 	public static class Time
